@@ -10,6 +10,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 
 
 namespace ExcelApplication
@@ -479,6 +481,41 @@ namespace ExcelApplication
                 rowCount++;
             }
             
+        }
+        /// <summary>
+        /// Writes dgvResult into a new .xls: the column header texts, then every row but the
+        /// new-row placeholder. Empty cells stay empty.
+        /// </summary>
+        private void ExcelAutomation(string fileName)
+        {
+            labelSave.Visible = true;
+            labelSave.Refresh();
+
+            HSSFWorkbook workbook = new HSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Sheet1");
+            IRow header = sheet.CreateRow(0);
+            for (int col = 0; col < dgvResult.Columns.Count; col++)
+            {
+                header.CreateCell(col).SetCellValue(dgvResult.Columns[col].HeaderText);
+            }
+            for (int row = 0; row < dgvResult.Rows.Count - 1; row++)
+            {
+                IRow sheetRow = sheet.CreateRow(row + 1);
+                for (int col = 0; col < dgvResult.Columns.Count; col++)
+                {
+                    if (dgvResult.Rows[row].Cells[col].Value != null)
+                    {
+                        sheetRow.CreateCell(col).SetCellValue(dgvResult.Rows[row].Cells[col].Value.ToString());
+                    }
+                }
+            }
+
+            using (FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+            {
+                workbook.Write(fileStream);
+            }
+            workbook.Close();
+            labelSave.Visible = false;
         }
         private static void ReleaseExcelObject(object obj)
         {

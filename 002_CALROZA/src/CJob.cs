@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 using static CALROZA.Global;
+using static CALROZA.GlobalDefine;
 
 namespace CALROZA
 {
