@@ -738,9 +738,9 @@ namespace CALROZA
                 center.Y += (arPoint[i].Y + arPoint[j].Y) * a;
             }
 
-            // Signed area times 6; the sign cancels, so clockwise and counter-clockwise input give
-            // the same centre.
-            A *= 6.0f;
+            // A holds twice the signed area, so times 3 gives the signed area times 6; the sign
+            // cancels, so clockwise and counter-clockwise input give the same centre.
+            A *= 3.0f;
             a = 1.0f / A;
             center.X *= a;
             center.Y *= a;
