@@ -62,16 +62,17 @@ namespace CALROZA.Tests
                     if (!f.Modal || !f.Visible || !seen.Add(f)) continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                    try
+                    Action<Form> answer = next < answers.Length ? answers[next++] : f2 => f2.DialogResult = DialogResult.Cancel;
+                    // Run from the window's own queue, so that a window the answer opens is answered too.
+                    f.BeginInvoke((Action)(() =>
                     {
-                        if (next < answers.Length) answers[next++](f);
-                        else f.DialogResult = DialogResult.Cancel;
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = failure ?? ex;
-                        f.DialogResult = DialogResult.Cancel;
-                    }
+                        try { answer(f); }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }));
                 }
             };
             timer.Start();
