@@ -62,25 +62,16 @@ namespace System.Data.OleDb
             Close();
         }
 
+        /// <summary>
+        /// The sheets of an Excel source, as TABLE_NAME.
+        /// </summary>
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
             DataTable table = new DataTable("Tables");
             table.Columns.Add("TABLE_NAME", typeof(string));
 
-            if (sheets != null)
-            {
-                foreach (string name in sheets.Keys)
-                    table.Rows.Add(name);
-            }
-            else
-            {
-                using (SqliteCommand command = new SqliteCommand("SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name", sqlite))
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                        table.Rows.Add(reader.GetString(0));
-                }
-            }
+            foreach (string name in sheets.Keys)
+                table.Rows.Add(name);
 
             return table;
         }
