@@ -100,10 +100,13 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C2_OriginShiftsComponentsAndFiducials()
+        public void C2_OriginShiftsComponentsAndFiducialsAndKeepsEachPackagesOutline()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "0");
+            Part(1, "U_BGA64", "U2", "-30", "40", "0");
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            Modal.Run(() => Priv.Click(job, "btnAddPkg_Click"), Modal.No);
             Type("txtFidX1", "10");
             Type("txtFidY1", "5");
             Assert.Equal(new RectangleF(113.5f, 68.5f, 3, 3), Global.g_ArComponent[0].PanelWholePadRectF);
@@ -115,6 +118,9 @@ namespace CALROZA.Tests
             Assert.Equal(new RectangleF(118.5f, 65.5f, 3, 3), Global.g_ArComponent[0].PanelWholePadRectF);
             Assert.Equal(new PointF(120f, 67f), Global.g_ArComponent[0].PanelPt);
             Assert.Equal(new RectangleF(123.5f, 80.5f, 3, 3), Global.g_ArFiducial[0].PanelWholePadRectF);
+            CCoordinate bga = Global.g_ArComponent[1];
+            Assert.Equal(new PointF(bga.PanelPt.X - 4f, bga.PanelPt.Y - 4f), bga.PanelVertexPt[0]);
+            Assert.Equal(new PointF(bga.PanelPt.X + 4f, bga.PanelPt.Y + 4f), bga.PanelVertexPt[2]);
 
             Type("txtOriginX", "2");
             Assert.Equal(115.5f, Global.g_ArComponent[0].PanelWholePadRectF.X);
@@ -164,11 +170,17 @@ namespace CALROZA.Tests
             Assert.Equal("2", grid.Rows[1].HeaderCell.Value);
 
             Assert.Equal(new[] { "위치 ID가 중복됩니다." }, Enter(1, 1, "U1"));
-            Assert.Equal(DBNull.Value, grid.Rows[0].Cells[1].Value);
+            Assert.Equal("U1", grid.Rows[0].Cells[1].Value);
+            Assert.Null(grid.Rows[1].Cells[1].Value);
             Assert.Equal("", Global.g_ArComponent[1].LocationID);
             Assert.Equal(new[] { "잘못된 입력입니다" }, Enter(1, 2, "x5"));
-            Assert.Equal(DBNull.Value, grid.Rows[1].Cells[2].Value);
-            Enter(1, 1, "U2");
+            Assert.Null(grid.Rows[1].Cells[2].Value);
+
+            Priv.Click(job, "btnAdd_Click");
+            Priv.Click(job, "btnAdd_Click");
+            Assert.Single(Enter(2, 1, "U1"));
+            Assert.Empty(Enter(3, 1, "U9"));
+            Assert.Equal("U9", Global.g_ArComponent[3].LocationID);
 
             grid.CurrentCell = grid.Rows[0].Cells[1];
             Priv.Click(job, "btnMoveDown_Click");
@@ -179,8 +191,8 @@ namespace CALROZA.Tests
 
             grid.CurrentCell = grid.Rows[0].Cells[0];
             Priv.Click(job, "btnDel_Click");
-            Assert.Equal(1, grid.RowCount);
-            Assert.Equal("U2", Global.g_ArComponent.Single().LocationID);
+            Assert.Equal(3, grid.RowCount);
+            Assert.Equal("U9", Global.g_ArComponent[2].LocationID);
             Assert.Equal("1", grid.Rows[0].HeaderCell.Value);
         }
 

@@ -127,9 +127,14 @@ namespace CALROZA
 				Global.g_ArComponent[i].PanelPt = tmpPt;
 				Global.g_ArComponent[i].PanelWholePadRectF = tmpRect;
 
-				// The vertices are rebuilt from the moved point before the leads are shifted. For
-				// this rebuild the lead package size is used for every package type.
-				Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].leadData.sizeX, Global.g_ArComponent[i].leadData.sizeY);
+				// The vertices are rebuilt from the moved point, with the size of the component's
+				// own package type, before the leads are shifted.
+				if (Global.g_ArComponent[i].PkgType == "BGA")
+					Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].bgaData.sizeX, Global.g_ArComponent[i].bgaData.sizeY);
+				else if (Global.g_ArComponent[i].PkgType == "ODD")
+					Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].oddData.sizeX, Global.g_ArComponent[i].oddData.sizeY);
+				else
+					Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].leadData.sizeX, Global.g_ArComponent[i].leadData.sizeY);
 
 				Global.g_ArComponent[i].MoveLeadPoint(bAxis, tmpDiff);
 			}
@@ -325,9 +330,8 @@ namespace CALROZA
 			}
 			else if (col == 1)
 			{
-				// Every location ID is compared with every other one. The first duplicate found
-				// clears row i, which may not be the edited row. The method then returns without
-				// storing the ID or redrawing.
+				// Every location ID is compared with every other one. A duplicate clears the edited
+				// row, and the method then returns without storing the ID or redrawing.
 				for (int i = 0; i < dgvPart.RowCount; i++)
 				{
 					if (dgvPart.Rows[i].Cells[col].Value == null)
@@ -346,7 +350,7 @@ namespace CALROZA
 						if (txtValue.Equals(dgvPart.Rows[j].Cells[col].Value.ToString()))
 						{
 							MessageBox.Show("위치 ID가 중복됩니다.");
-							dgvPart.Rows[i].Cells[col].Value = DBNull.Value;
+							dgvPart.Rows[row].Cells[col].Value = null;
 							return;
 						}
 					}
@@ -363,7 +367,7 @@ namespace CALROZA
 
 				if (float.TryParse(dgvPart.Rows[row].Cells[col].Value.ToString(), out txtValue) == false)
 				{
-					dgvPart.Rows[row].Cells[col].Value = DBNull.Value;
+					dgvPart.Rows[row].Cells[col].Value = null;
 					MessageBox.Show("잘못된 입력입니다");
 					return;
 				}
@@ -401,7 +405,7 @@ namespace CALROZA
 
 				if (float.TryParse(dgvPart.Rows[row].Cells[col].Value.ToString(), out txtValue) == false)
 				{
-					dgvPart.Rows[row].Cells[col].Value = DBNull.Value;
+					dgvPart.Rows[row].Cells[col].Value = null;
 					MessageBox.Show("잘못된 입력입니다");
 					return;
 				}
