@@ -141,16 +141,16 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P6_EditedPackageGoesToTheLibraryAndToItsLocations()
+        public void P6_EditedPackageGoesToTheLibraryAndToItsLocations_CancelChangesNothing()
         {
             string[] row = null;
             Action<Form> editor = f =>
             {
                 Assert.Equal("QFP44", Modal.All<TextBox>(f).Single(t => t.Name == "txtPackage").Text);
                 Assert.Equal("QFP", Modal.All<TextBox>(f).Single(t => t.Name == "txtSubGroup").Text);
-                Modal.All<TextBox>(f).Single(t => t.Name == "txtPackage").Text = "R0603";
-                Modal.All<TextBox>(f).Single(t => t.Name == "txtGroup").Text = "CHIP";
-                Modal.All<TextBox>(f).Single(t => t.Name == "txtSubGroup").Text = "Chip";
+                Modal.All<TextBox>(f).Single(t => t.Name == "txtPackage").Text = "BGA64";
+                Modal.All<TextBox>(f).Single(t => t.Name == "txtGroup").Text = "BGA";
+                Modal.All<TextBox>(f).Single(t => t.Name == "txtSubGroup").Text = "BGA";
                 Modal.Press(f, "Save");
             };
             InPart(part =>
@@ -161,11 +161,26 @@ namespace CALROZA.Tests
                 row = Texts(Locations(part).Items[1]);
             }, editor);
 
-            Assert.Equal(new[] { "U2", "IC_QFP44", "R0603", "LEAD" }, row);
+            Assert.Equal(new[] { "U2", "IC_QFP44", "BGA64", "BGA" }, row);
             PartData data = Global.g_PartData[0];
-            Assert.Equal(new[] { "R0603", "LEAD", "CHIP", "Chip" }, new[] { data.package, data.type, data.group, data.subGroup });
-            Assert.Equal("R0603", new CDBControl().GetPartList("IC_QFP44").Rows[0]["PkgCode"]);
-            Assert.Equal(2, Global.g_ArComponent[1].leadData.listLeadData.Count);
+            Assert.Equal(new[] { "BGA64", "BGA", "BGA", "BGA" }, new[] { data.package, data.type, data.group, data.subGroup });
+            Assert.Equal("BGA64", new CDBControl().GetPartList("IC_QFP44").Rows[0]["PkgCode"]);
+            CCoordinate u2 = Global.g_ArComponent[1];
+            Assert.Equal(new[] { "BGA64", "BGA" }, new[] { u2.Package, u2.PkgType });
+            Assert.Equal(64, u2.bgaData.listBallData.Count);
+            Assert.Empty(u2.leadData.listLeadData);
+            Assert.Equal(new PointF(17f, 7f), u2.PanelVertexPt[0]);
+            Assert.Equal("", Global.g_ArComponent[0].Package);
+
+            Assert.Equal(new[] { "파트 편집", "Package Editor" }, InPart(part =>
+            {
+                Select(Parts(part), 0);
+                Priv.Click(part, "btnPartEdit_Click");
+                row = Texts(Locations(part).Items[1]);
+            }, f => Modal.Press(f, "Cancel")));
+            Assert.Equal(new[] { "U2", "IC_QFP44", "BGA64", "BGA" }, row);
+            Assert.Equal(new[] { "BGA64", "BGA" }, new[] { u2.Package, u2.PkgType });
+            Assert.Equal(64, u2.bgaData.listBallData.Count);
         }
 
         [Fact]

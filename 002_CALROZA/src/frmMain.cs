@@ -87,6 +87,7 @@ namespace CALROZA
 			frmPart frm = new frmPart();
 			frm.RegisterPart += new frmPart.RegisterPartEventHandler(frmPart_RegisterPart);
 			frm.ShowDialog();
+			pnlBoard.Invalidate();
 		}
 
 		private void frmPart_RegisterPart(int index, string partName, string mountType)

@@ -96,6 +96,8 @@ namespace CALROZA
                     {
                         Global.g_ArComponent[i].oddData.Clear();
                     }
+                    Global.g_ArComponent[i].Package = rePackage;
+                    Global.g_ArComponent[i].PkgType = type;
 
                     // The lookup runs once for each matching location, so a package used at many
                     // locations is queried that many times. The Set*Data methods read Rows[0], so
@@ -115,10 +117,14 @@ namespace CALROZA
                     else if (type.Equals("BGA"))
                     {
                         SetBGAData(i, dt);
+                        Global.g_ArComponent[i].bgaData.GetBGAData(Global.g_ArComponent[i].PanelPt);
+                        Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].bgaData.sizeX, Global.g_ArComponent[i].bgaData.sizeY);
                     }
                     else if (type.Equals("ODD"))
                     {
                         SetODDData(i, dt);
+                        Global.g_ArComponent[i].oddData.GetODDData(Global.g_ArComponent[i].PanelPt);
+                        Global.g_ArComponent[i].SetVertexPoint(Global.g_ArComponent[i].oddData.sizeX, Global.g_ArComponent[i].oddData.sizeY);
                     }
                 }
             }
@@ -554,8 +560,8 @@ namespace CALROZA
                     listViewPartPkg.Items[partIndex].SubItems[0].Text = partName;
                     listViewPartPkg.Items[partIndex].SubItems[1].Text = repackage;
                     listViewPartPkg.Items[partIndex].SubItems[2].Text = retype;
+                    EditPart(prePackage, repackage, retype);
                 }
-                EditPart(prePackage, repackage, retype);
             }
         }
 
