@@ -208,7 +208,7 @@ namespace CALROZA.Tests
             ExcelEdit dup = Splitted(twice);
             Assert.Equal(new[] { "추가하시겠습니까?", "Location ID 중복체크" }, AddPositions(dup, 1, 2, 3, 4));
             Assert.Equal(3, Priv.Get<int>(dup, "mColNum"));
-            Assert.Null(Result(dup).Rows[0].Cells[3].Value);
+            Assert.Equal(3, Result(dup).ColumnCount);
         }
 
         [Fact]
@@ -245,6 +245,10 @@ namespace CALROZA.Tests
             SheetGrid(edit).Rows[0].Selected = true;
             Priv.Click(edit, "btnJoin_Click");
             Assert.Equal(new[] { new[] { "10K_SMD", "R1, R2", "SMD" }, Bom[1] }, Rows(SheetGrid(edit)));
+
+            Combo(edit, "cboRight").SelectedIndex = 0;
+            Assert.Equal(new[] { "합치기 선택을 확인해주세요." }, Modal.Run(() => Priv.Click(edit, "btnJoin_Click")));
+            Assert.Equal("10K_SMD", Rows(SheetGrid(edit))[0][0]);
         }
 
         [Fact]
@@ -280,7 +284,7 @@ namespace CALROZA.Tests
         [Fact]
         public void E10_PassWritesBom123WithPartLocationAndCoordinates()
         {
-            ExcelEdit edit = Splitted(Pos.Where(r => r[0] != "R9").ToArray());
+            ExcelEdit edit = Splitted(Pos.Where(r => r[0] != "R9" && r[0] != "R2").ToArray());
             AddPositions(edit, 1, 2, 3, 4);
             string dir = Fresh.Dir(), was = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
@@ -289,7 +293,7 @@ namespace CALROZA.Tests
                 Assert.Equal(new[] { "파일이 생성되었습니다." }, Modal.Run(() => Priv.Click(edit, "btnPass_Click")));
             }
             finally { Environment.CurrentDirectory = was; }
-            Assert.Equal(new[] { "RES_10K\tR1\t10.5\t20\t90", "RES_10K\tR2\t5\t6\t270", "IC_QFP44\tU1\t30\t40\t0" }, File.ReadAllLines(Path.Combine(dir, "bom123.txt")));
+            Assert.Equal(new[] { "RES_10K\tR1\t10.5\t20\t90", "RES_10K\tR2\t\t\t", "IC_QFP44\tU1\t30\t40\t0" }, File.ReadAllLines(Path.Combine(dir, "bom123.txt")));
         }
 
         [Fact]

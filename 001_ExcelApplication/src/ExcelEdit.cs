@@ -364,10 +364,11 @@ namespace ExcelApplication
                     if (tb_Index >= 0) position.tb = tb[i];
                     if (nc_Index >= 0) position.nc = nc[i];
                     // A repeated location ID stops the whole step at the first duplicate, before
-                    // mColNum is advanced.
+                    // mColNum is advanced; the columns this step added are taken off again.
                     if (dic.ContainsKey(locID[i]))
                     {
                         MessageBox.Show("Location ID 중복체크");
+                        while (dgvResult.Columns.Count > mColNum) dgvResult.Columns.RemoveAt(mColNum);
                         return;
                     }
                     dic.Add(locID[i], position);
@@ -809,6 +810,12 @@ namespace ExcelApplication
         {
             int leftIndex = cboLeft.SelectedIndex - 1;
             int rightIndex = cboRight.SelectedIndex - 1;
+            // Both columns must be chosen; on the result tab the combos hold only the blank.
+            if (leftIndex < 0 || rightIndex < 0)
+            {
+                MessageBox.Show("합치기 선택을 확인해주세요.");
+                return;
+            }
             for (int row = 0; row < mSelectedDgv.Rows.Count - 1; row++)
             {
                 if (mSelectedDgv.Rows[row].Selected)
@@ -839,14 +846,15 @@ namespace ExcelApplication
 
             for (int row = 0; row < dgvResult.Rows.Count - 1; row++)
             {
-                string partName = dgvResult.Rows[row].Cells["부품명"].Value.ToString();
-                string location = dgvResult.Rows[row].Cells["위치"].Value.ToString();
-                string xpos = dgvResult.Rows[row].Cells["X좌표"].Value.ToString();
-                string ypos = dgvResult.Rows[row].Cells["Y좌표"].Value.ToString();
-                string angle = dgvResult.Rows[row].Cells["각도"].Value.ToString();
+                string partName = dgvResult.Rows[row].Cells["부품명"].Value?.ToString();
+                string location = dgvResult.Rows[row].Cells["위치"].Value?.ToString();
+                string xpos = dgvResult.Rows[row].Cells["X좌표"].Value?.ToString();
+                string ypos = dgvResult.Rows[row].Cells["Y좌표"].Value?.ToString();
+                string angle = dgvResult.Rows[row].Cells["각도"].Value?.ToString();
 
-                // One tab-separated line per row: part, location, X, Y and angle. Throws if any of
-                // these named columns is absent.
+                // One tab-separated line per row: part, location, X, Y and angle; an empty cell
+                // (a location with no coordinates) gives an empty field. Throws if any of these
+                // named columns is absent.
                 sw.WriteLine(partName + "\t" + location + "\t" + xpos + "\t" + ypos + "\t" + angle );
 
 
@@ -871,7 +879,8 @@ namespace ExcelApplication
                         string location = dgvResult.Rows[row].Cells["위치"].Value.ToString();
                         string dip = dgvResult.Rows[row].Cells["Dip"].Value.ToString();
                         // An exception here, including one from invoking DataSend with no
-                        // subscriber, ends the loop and skips the remaining rows.
+                        // subscriber, ends the loop and skips the remaining rows; only the error
+                        // is shown then.
                         DataSend(partName, location, dip);
                     }
 
@@ -886,13 +895,12 @@ namespace ExcelApplication
                     }
                 }
 
+                MessageBox.Show("완료되었습니다.");
             }
             catch (Exception)
             {
                 MessageBox.Show("Excel 입력값이 없거나 프로그램에 문제가 있습니다.");
             }
-
-            MessageBox.Show("완료되었습니다.");
         }
 
 
