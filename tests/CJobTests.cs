@@ -121,6 +121,57 @@ namespace CALROZA.Tests
         }
 
         [Fact]
+        public void DrawRead_ArcsTurnTheirOwnWayAndMoveThePen()
+        {
+            Loc("", "D02", 90, 40);
+            Loc("G03", "", 80, 50, -10, 0);
+            Loc("", "D01", 60, 50);
+            Loc("G36", "");
+            Loc("", "D02", 20, 20);
+            Loc("", "D01", 40, 20);
+            Loc("G03", "", 40, 40, 0, 10);
+            Loc("", "D01", 20, 40);
+            Loc("G37", "");
+            Draw();
+
+            Assert.True(Painted(81, 51, 9, 9) > 5, "counter-clockwise arc");
+            Assert.Equal(0, Painted(70, 61, 21, 10));
+            Assert.Equal(18, Painted(61, 50, 18, 1));
+            Assert.Equal(9, Painted(36, 61, 3, 3));
+        }
+
+        [Fact]
+        public void DrawRead_MacroPartsSitAtTheirOffsetsAndEachIsFilled()
+        {
+            job.ArAperture.Add(new CApertureType { name = "D15", bMacro = true, macroname = "OFF" });
+            CMacroType outline = new CMacroType { name = "OFF", type = 4, pStart = new PointF(0, 4), pointcount = 3 };
+            outline.arPoint.AddRange(new object[] { new PointF(2, 4), new PointF(2, 6), new PointF(0, 6) });
+            job.ArMacro.Add(new CMacroType { name = "OFF", type = 1, diameter = 4, pCenter = new PointF(6, 0) });
+            job.ArMacro.Add(outline);
+            job.ArMacro.Add(new CMacroType { name = "OFF", type = 20, width = 2, pStart = new PointF(-6, -4), pEnd = new PointF(-6, -8) });
+            job.ArMacro.Add(new CMacroType { name = "OFF", type = 22, width = 3, height = 2, pStart = new PointF(4, -6) });
+            job.ArMacro.Add(new CMacroType { name = "OFF", type = 21, width = 2, height = 2, pCenter = new PointF(-4, 4) });
+            Flash("D15", 30, 30);
+            Loc("G36", "");
+            Loc("", "D02", 60, 30);
+            Loc("", "D01", 70, 40);
+            Loc("", "D01", 60, 50);
+            Loc("", "D01", 50, 40);
+            Loc("G37", "");
+            Draw();
+
+            Assert.Equal(4, Painted(35, 69, 2, 2));
+            Assert.Equal(4, Painted(30, 64, 2, 2));
+            Assert.Equal(8, Painted(23, 74, 2, 4));
+            Assert.Equal(6, Painted(34, 74, 3, 2));
+            Assert.Equal(4, Painted(25, 65, 2, 2));
+            List<CPadInfo> pads = All();
+            Assert.Equal(new RectangleF(23, 64, 15, 14), pads[0].rectF);
+            Assert.Equal(new RectangleF(50, 50, 20, 20), pads[1].rectF);
+            Assert.Equal(new PointF(60, 60), pads[1].rectCenterPos);
+        }
+
+        [Fact]
         public void DrawRead_RecordsOnlyInPadModeStopsAtAFlashWithoutAperture()
         {
             Layer();
@@ -191,17 +242,22 @@ namespace CALROZA.Tests
             CAbsolutecoordinate ac = (CAbsolutecoordinate)job.ArLocation[0];
             Assert.Equal(0, ac.p.X, 5);
             Assert.Equal(1, ac.p.Y, 5);
-            Assert.Equal(new[] { 3f, 2f }, new[] { ac.icode, ac.jcode });
+            Assert.Equal(-3, ac.icode, 5);
+            Assert.Equal(2, ac.jcode, 5);
             CApertureType r = (CApertureType)job.ArAperture[1];
             Assert.Equal(new[] { 2f, 6f }, new[] { r.xSize, r.ySize });
 
             Global.xMin = 100;
             Global.xMax = 500;
-            ac.p = new PointF(300, 7);
+            ac.p = new PointF(200, 7);
+            ac.gcode = "G02";
             job.SymmetryDraw();
-            Assert.Equal(new PointF(100, 7), ac.p);
+            Assert.Equal(new PointF(400, 7), ac.p);
+            Assert.Equal("G03", ac.gcode);
+            Assert.Equal(3, ac.icode, 5);
             job.SymmetryDraw();
-            Assert.Equal(new PointF(300, 7), ac.p);
+            Assert.Equal(new PointF(200, 7), ac.p);
+            Assert.Equal("G02", ac.gcode);
         }
 
         [Fact]

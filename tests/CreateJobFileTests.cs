@@ -112,13 +112,17 @@ namespace CALROZA.Tests
             Assert.Equal(new RectangleF(113.5f, 68.5f, 3, 3), Global.g_ArComponent[0].PanelWholePadRectF);
             Assert.Equal(new RectangleF(118.5f, 83.5f, 3, 3), Global.g_ArFiducial[0].PanelWholePadRectF);
 
+            CCoordinate bga = Global.g_ArComponent[1];
+            PointF ball = bga.bgaData.listBallData[0][0];
             Type("txtOriginX", "5");
             Type("txtOriginY", "3");
 
-            Assert.Equal(new RectangleF(118.5f, 65.5f, 3, 3), Global.g_ArComponent[0].PanelWholePadRectF);
-            Assert.Equal(new PointF(120f, 67f), Global.g_ArComponent[0].PanelPt);
-            Assert.Equal(new RectangleF(123.5f, 80.5f, 3, 3), Global.g_ArFiducial[0].PanelWholePadRectF);
-            CCoordinate bga = Global.g_ArComponent[1];
+            Assert.Equal(new RectangleF(118.5f, 71.5f, 3, 3), Global.g_ArComponent[0].PanelWholePadRectF);
+            Assert.Equal(new PointF(120f, 73f), Global.g_ArComponent[0].PanelPt);
+            Assert.Equal(new RectangleF(123.5f, 86.5f, 3, 3), Global.g_ArFiducial[0].PanelWholePadRectF);
+            Assert.Equal(new PointF(ball.X + 5, ball.Y + 3), bga.bgaData.listBallData[0][0]);
+            Part(2, "R_0603", "R1", "5", "20", "0");
+            Assert.Equal(Global.g_ArComponent[0].PanelWholePadRectF, Global.g_ArComponent[2].PanelWholePadRectF);
             Assert.Equal(new PointF(bga.PanelPt.X - 4f, bga.PanelPt.Y - 4f), bga.PanelVertexPt[0]);
             Assert.Equal(new PointF(bga.PanelPt.X + 4f, bga.PanelPt.Y + 4f), bga.PanelVertexPt[2]);
 

@@ -41,7 +41,9 @@ namespace CALROZA.Tests
         [Fact]
         public void PackageDataGivesGroupOrDetailAndTypeComesFromGroupAndSubgroup()
         {
-            DataRow group = db.GetPackageData(true, "BGA49_CHK", "BGA").Rows.Cast<DataRow>().Single();
+            DataTable groups = null;
+            Assert.Empty(Modal.Run(() => groups = db.GetPackageData(true, "BGA49_CHK", "BGA")));
+            DataRow group = groups.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "BGA", "Checker BGA" }, group.ItemArray);
             DataRow detail = db.GetPackageData(false, "BGA16_MAP", "BGA").Rows.Cast<DataRow>().Single();
             Assert.Equal("1111\n1001\n1001\n1111", detail["MissingBallInfo"]);

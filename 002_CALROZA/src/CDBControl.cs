@@ -38,7 +38,7 @@ namespace CALROZA
         }
         /// <summary>
         /// Parameters are bound in order to the ? placeholders, because OLE DB ignores the names. A
-        /// null value is sent as an empty string. The connection is closed only on success, and any
+        /// null value is sent as an empty string. The connection is closed whatever happens, and any
         /// failure returns an empty table.
         /// </summary>
         private System.Data.DataTable GetDataTable(String strQuery, params object[] values)
@@ -55,11 +55,14 @@ namespace CALROZA
                 oleAdapter.Fill(dtb);
                 oleAdapter.Dispose();
                 oleComm.Dispose();
-                oleConn.Close();
             }
             catch (Exception except)
             {
                 MessageBox.Show(except.Message);
+            }
+            finally
+            {
+                oleConn.Close();
             }
 
             return dtb;
@@ -89,7 +92,7 @@ namespace CALROZA
 
             if (bGroup)
             {
-                sql = "SELECT GROUP, SUBGROUP From [" + table +
+                sql = "SELECT `GROUP`, `SUBGROUP` From [" + table +
                 "] Where `CODE` = ?";
             }
             else

@@ -238,7 +238,10 @@ namespace CALROZA
             // caller drops the arc in that case.
             double num4 = Math.Acos(num / (num2 * num3));
             num4 *= (180 / Math.PI);
-            if (bClock == false)
+            // Acos gives the short way round. The arc is drawn clockwise on screen, from sp for a
+            // clockwise arc and from ep for a counter-clockwise one, so the long way is taken when
+            // the short way from sp to ep turns the other way (the sign of the cross product).
+            if ((sp.X * ep.Y - sp.Y * ep.X < 0) == bClock)
             {
                 num4 = 360 - num4;
             }
@@ -342,9 +345,10 @@ namespace CALROZA
                 // value.
                 ac.p.X = System.Convert.ToSingle(Math.Cos(theta) * pnt.X - Math.Sin(theta) * pnt.Y);
                 ac.p.Y = System.Convert.ToSingle(Math.Sin(theta) * pnt.X + Math.Cos(theta) * pnt.Y);
+                // The arc centre offset turns with the point.
                 float temp = ac.icode;
-                ac.icode = ac.jcode;
-                ac.jcode = temp;
+                ac.icode = System.Convert.ToSingle(Math.Cos(theta) * temp - Math.Sin(theta) * ac.jcode);
+                ac.jcode = System.Convert.ToSingle(Math.Sin(theta) * temp + Math.Cos(theta) * ac.jcode);
             }
 
             for (int i = 0; i < ArAperture.Count; i++)
@@ -357,13 +361,13 @@ namespace CALROZA
         }
 
         /// <summary>
-        /// Mirrors X about the half width (xMax - xMin) / 2, not about the midpoint of xMin and
-        /// xMax. Example: with xMin 100 and xMax 500 the axis is 200, so X 300 becomes 100. Y, arc
-        /// offsets and apertures are unchanged.
+        /// Mirrors X about the midpoint of xMin and xMax. Example: with xMin 100 and xMax 500 the
+        /// axis is 300, so X 200 becomes 400. An arc's I offset and its direction (G02, G03) are
+        /// mirrored too; Y and apertures are unchanged.
         /// </summary>
         public void SymmetryDraw()
         {
-            float xPos = Math.Abs(Global.xMax - Global.xMin) / 2f;
+            float xPos = (Global.xMax + Global.xMin) / 2f;
             for (int i = 0; i < ArLocation.Count; i++)
             {
                 PointF pnt = new PointF();
@@ -378,6 +382,9 @@ namespace CALROZA
                 {
                     ac.p.X = xPos + (xPos - pnt.X);
                 }
+                ac.icode = -ac.icode;
+                if (ac.gcode == "G02") ac.gcode = "G03";
+                else if (ac.gcode == "G03") ac.gcode = "G02";
             }
         }
 
@@ -796,28 +803,18 @@ namespace CALROZA
         /// <param name="vertex"></param>
         private void LocateMacroVertex(PointF[] vertex, PointF[] compareVer)
         {
+            // Each corner takes the extreme X and the extreme Y on its own, so the four corners
+            // bound every point, whatever the shape.
             for (int i = 0; i < compareVer.Length; i++)
             {
-                if (compareVer[i].X <= vertex[0].X &&
-                    compareVer[i].Y >= vertex[0].Y)
-                {
-                    vertex[0] = compareVer[i];
-                }
-                if (compareVer[i].X >= vertex[1].X &&
-                    compareVer[i].Y >= vertex[1].Y)
-                {
-                    vertex[1] = compareVer[i];
-                }
-                if (compareVer[i].X >= vertex[2].X &&
-                    compareVer[i].Y <= vertex[2].Y)
-                {
-                    vertex[2] = compareVer[i];
-                }
-                if (compareVer[i].X <= vertex[3].X &&
-                    compareVer[i].Y <= vertex[3].Y)
-                {
-                    vertex[3] = compareVer[i];
-                }
+                vertex[0].X = Math.Min(vertex[0].X, compareVer[i].X);
+                vertex[0].Y = Math.Max(vertex[0].Y, compareVer[i].Y);
+                vertex[1].X = Math.Max(vertex[1].X, compareVer[i].X);
+                vertex[1].Y = Math.Max(vertex[1].Y, compareVer[i].Y);
+                vertex[2].X = Math.Max(vertex[2].X, compareVer[i].X);
+                vertex[2].Y = Math.Min(vertex[2].Y, compareVer[i].Y);
+                vertex[3].X = Math.Min(vertex[3].X, compareVer[i].X);
+                vertex[3].Y = Math.Min(vertex[3].Y, compareVer[i].Y);
             }
         }
 
@@ -991,6 +988,11 @@ namespace CALROZA
                         // Arc
                         pnt = new PointF((posX + xMin), -(posY - yMax));
                         DrawArcs(pnt, ac.p, ac.icode, ac.jcode, true, ref buffg, ref cPadInfo, ac.gcode);
+                        // The pen moves to the arc's end, and inside a G36 block the end is a
+                        // polygon vertex, as for D01.
+                        posX = ac.p.X - xMin;
+                        posY = yMax - ac.p.Y;
+                        if (bPolgon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
 
                         break;
 
@@ -998,6 +1000,11 @@ namespace CALROZA
                         // Arc
                         pnt = new PointF((posX + xMin), -(posY - yMax));
                         DrawArcs(pnt, ac.p, ac.icode, ac.jcode, false, ref buffg, ref cPadInfo, ac.gcode);
+                        // The pen moves to the arc's end, and inside a G36 block the end is a
+                        // polygon vertex, as for D01.
+                        posX = ac.p.X - xMin;
+                        posY = yMax - ac.p.Y;
+                        if (bPolgon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
 
                         break;
 
@@ -1189,10 +1196,9 @@ namespace CALROZA
                                         {
                                             case (int)MacroPad.EMT_Circle:
                                                 PointF pos = new PointF();
-                                                // Macro offsets are subtracted from X and from
-                                                // flipped Y; the outline polygon case below adds
-                                                // them instead.
-                                                pos.X = ac.p.X - pType.pCenter.X - xMin - (pType.diameter / 2);
+                                                // Macro offsets are added to X and subtracted from
+                                                // the flipped Y, as in every case below.
+                                                pos.X = ac.p.X + pType.pCenter.X - xMin - (pType.diameter / 2);
                                                 pos.Y = yMax - ac.p.Y - pType.pCenter.Y - (pType.diameter / 2);
 
                                                 // Pie를 Draw 한다.
@@ -1218,10 +1224,14 @@ namespace CALROZA
                                             case (int)MacroPad.EMT_VectorLine:
                                             case (int)MacroPad.EMT_OutlineDraw:
                                                 PointF[] pf2 = new PointF[4];
-                                                pf2[0] = new PointF((ac.p.X - pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y + (pType.width / 2)) * g_Ratio);
-                                                pf2[1] = new PointF((ac.p.X - pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y - (pType.width / 2)) * g_Ratio);
-                                                pf2[2] = new PointF((ac.p.X - pType.pEnd.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pEnd.Y - (pType.width / 2)) * g_Ratio);
-                                                pf2[3] = new PointF((ac.p.X - pType.pEnd.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pEnd.Y + (pType.width / 2)) * g_Ratio);
+                                                // The width is laid across the line, whatever its direction.
+                                                double rad = Math.Atan2(pType.pEnd.Y - pType.pStart.Y, pType.pEnd.X - pType.pStart.X);
+                                                float wx = (float)(Math.Sin(rad) * pType.width / 2);
+                                                float wy = (float)(Math.Cos(rad) * pType.width / 2);
+                                                pf2[0] = new PointF((ac.p.X + pType.pStart.X + wx - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y + wy) * g_Ratio);
+                                                pf2[1] = new PointF((ac.p.X + pType.pStart.X - wx - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y - wy) * g_Ratio);
+                                                pf2[2] = new PointF((ac.p.X + pType.pEnd.X - wx - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pEnd.Y - wy) * g_Ratio);
+                                                pf2[3] = new PointF((ac.p.X + pType.pEnd.X + wx - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pEnd.Y + wy) * g_Ratio);
 
                                                 buffg.Graphics.FillPolygon(new SolidBrush(PadColor), pf2);
 
@@ -1234,21 +1244,20 @@ namespace CALROZA
                                                 // The outline has pointcount + 1 vertices: the start
                                                 // point followed by pointcount points from arPoint.
                                                 PointF[] points = new PointF[pType.pointcount + 1];
-                                                points[0] = new PointF((ac.p.X + pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y + pType.pStart.Y) * g_Ratio);    // Start Position
+                                                points[0] = new PointF((ac.p.X + pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y) * g_Ratio);    // Start Position
                                                 for (int j = 0; j < pType.pointcount; j++)
                                                 {
                                                     pnt = (PointF)pType.arPoint[j];
-                                                    points[j + 1] = new PointF((ac.p.X + pnt.X - xMin) * g_Ratio, (yMax - ac.p.Y + pnt.Y) * g_Ratio);
+                                                    points[j + 1] = new PointF((ac.p.X + pnt.X - xMin) * g_Ratio, (yMax - ac.p.Y - pnt.Y) * g_Ratio);
                                                 }
                                                 buffg.Graphics.FillPolygon(new SolidBrush(PadColor), points);
                                                 LocateMacroVertex(vertex, points);
                                                 break;
 
                                             case (int)MacroPad.EMT_Moir:
-                                                // Integer division: pointcount of 7 gives 51
-                                                // degrees, not 51.43, so the points do not close
-                                                // evenly; zero throws a divide error.
-                                                float angle = 360 / pType.pointcount;
+                                                // Float division, so a pointcount of 7 gives
+                                                // 51.43 degrees and the points close evenly.
+                                                float angle = 360f / pType.pointcount;
 
                                                 // A regular polygon with pointcount corners on a
                                                 // circle of this radius, starting at angle 0.
@@ -1262,7 +1271,7 @@ namespace CALROZA
                                                     float dRad = (float)((ix * angle) * Math.PI / 180.0F);
                                                     tx = System.Convert.ToSingle(Math.Cos(dRad) * du - Math.Sin(dRad) * 0);
                                                     ty = System.Convert.ToSingle(Math.Sin(dRad) * du + Math.Cos(dRad) * 0);
-                                                    tx = (ac.p.X - pType.pCenter.X + tx - xMin) * g_Ratio;
+                                                    tx = (ac.p.X + pType.pCenter.X + tx - xMin) * g_Ratio;
                                                     // Sine is added after the Y flip, so the points run
                                                     // in the opposite direction from file space; for a
                                                     // regular shape this only mirrors it.
@@ -1278,22 +1287,23 @@ namespace CALROZA
 
                                             case (int)MacroPad.EMT_Rect:
                                                 PointF[] pf3 = new PointF[4];
-                                                pf3[0] = new PointF((ac.p.X - pType.pCenter.X - (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y - (pType.height / 2)) * g_Ratio);
-                                                pf3[1] = new PointF((ac.p.X - pType.pCenter.X + (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y - (pType.height / 2)) * g_Ratio);
-                                                pf3[2] = new PointF((ac.p.X - pType.pCenter.X + (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y + (pType.height / 2)) * g_Ratio);
-                                                pf3[3] = new PointF((ac.p.X - pType.pCenter.X - (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y + (pType.height / 2)) * g_Ratio);
+                                                pf3[0] = new PointF((ac.p.X + pType.pCenter.X - (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y - (pType.height / 2)) * g_Ratio);
+                                                pf3[1] = new PointF((ac.p.X + pType.pCenter.X + (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y - (pType.height / 2)) * g_Ratio);
+                                                pf3[2] = new PointF((ac.p.X + pType.pCenter.X + (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y + (pType.height / 2)) * g_Ratio);
+                                                pf3[3] = new PointF((ac.p.X + pType.pCenter.X - (pType.width / 2) - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pCenter.Y + (pType.height / 2)) * g_Ratio);
 
                                                 buffg.Graphics.FillPolygon(new SolidBrush(PadColor), pf3);
                                                 LocateMacroVertex(vertex, pf3);
                                                 break;
 
-                                            // This part only widens the pad box; it is not drawn.
+                                            // A width by height rectangle from its lower-left corner.
                                             case (int)MacroPad.EMT_Line:
                                                 PointF[] pf4 = new PointF[4];
-                                                pf4[0] = new PointF((ac.p.X - pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y) * g_Ratio);
-                                                pf4[1] = new PointF((ac.p.X - pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y + pType.height) * g_Ratio);
-                                                pf4[2] = new PointF((ac.p.X - pType.pStart.X - xMin + pType.width) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y + pType.height) * g_Ratio);
-                                                pf4[3] = new PointF((ac.p.X - pType.pStart.X - xMin + pType.width) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y) * g_Ratio);
+                                                pf4[0] = new PointF((ac.p.X + pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y) * g_Ratio);
+                                                pf4[1] = new PointF((ac.p.X + pType.pStart.X - xMin) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y - pType.height) * g_Ratio);
+                                                pf4[2] = new PointF((ac.p.X + pType.pStart.X - xMin + pType.width) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y - pType.height) * g_Ratio);
+                                                pf4[3] = new PointF((ac.p.X + pType.pStart.X - xMin + pType.width) * g_Ratio, (yMax - ac.p.Y - pType.pStart.Y) * g_Ratio);
+                                                buffg.Graphics.FillPolygon(new SolidBrush(PadColor), pf4);
                                                 LocateMacroVertex(vertex, pf4);
                                                 break;
                                         }

@@ -188,10 +188,9 @@ namespace CALROZA
                     }
                     startPt.Y += pitch1;
                 }
-                // This checks only that the next group has leads, not the group before it. An
-                // empty group 1 with a non-empty group 2 still shifts the cursor by pitch1_2 minus
-                // the half widths, which the span calculation above leaves out.
-                if (count2 > 0)
+                // The gap between two groups is added only when both have leads, as in the span
+                // calculation above.
+                if (count1 > 0 && count2 > 0)
                 {
                     startPt.Y += pitch1_2;
                     startPt.Y -= width1 / 2 + width2 / 2;
@@ -206,7 +205,7 @@ namespace CALROZA
                     }
                     startPt.Y += pitch2;
                 }
-                if (count3 > 0)
+                if (count2 > 0 && count3 > 0)
                 {
                     startPt.Y += pitch2_3;
                     startPt.Y -= width2 / 2 + width3 / 2;
@@ -221,7 +220,7 @@ namespace CALROZA
                     }
                     startPt.Y += pitch3;
                 }
-                if (count4 > 0)
+                if (count3 > 0 && count4 > 0)
                 {
                     startPt.Y += pitch3_4;
                     startPt.Y -= width3 / 2 + width4 / 2;
@@ -324,7 +323,7 @@ namespace CALROZA
                     }
                     startPt.Y += pitch1;
                 }
-                if (count2 > 0)
+                if (count1 > 0 && count2 > 0)
                 {
                     startPt.Y += pitch1_2;
                     startPt.Y -= width1 / 2 + width2 / 2;
@@ -339,7 +338,7 @@ namespace CALROZA
                     }
                     startPt.Y += pitch2;
                 }
-                if (count3 > 0)
+                if (count2 > 0 && count3 > 0)
                 {
                     startPt.Y += pitch2_3;
                     startPt.Y -= width2 / 2 + width3 / 2;
@@ -354,7 +353,7 @@ namespace CALROZA
                     }
                     startPt.Y += pitch3;
                 }
-                if (count4 > 0)
+                if (count3 > 0 && count4 > 0)
                 {
                     startPt.Y += pitch3_4;
                     startPt.Y -= width3 / 2 + width4 / 2;
@@ -452,7 +451,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch1;
                 }
-                if (count2 > 0)
+                if (count1 > 0 && count2 > 0)
                 {
                     startPt.X += pitch1_2;
                     startPt.X -= width1 / 2 + width2 / 2;
@@ -467,7 +466,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch2;
                 }
-                if (count3 > 0)
+                if (count2 > 0 && count3 > 0)
                 {
                     startPt.X += pitch2_3;
                     startPt.X -= width2 / 2 + width3 / 2;
@@ -482,7 +481,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch3;
                 }
-                if (count4 > 0)
+                if (count3 > 0 && count4 > 0)
                 {
                     startPt.X += pitch3_4;
                     startPt.X -= width3 / 2 + width4 / 2;
@@ -579,7 +578,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch1;
                 }
-                if (count2 > 0)
+                if (count1 > 0 && count2 > 0)
                 {
                     startPt.X += pitch1_2;
                     startPt.X -= width1 / 2 + width2 / 2;
@@ -594,7 +593,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch2;
                 }
-                if (count3 > 0)
+                if (count2 > 0 && count3 > 0)
                 {
                     startPt.X += pitch2_3;
                     startPt.X -= width2 / 2 + width3 / 2;
@@ -609,7 +608,7 @@ namespace CALROZA
                     }
                     startPt.X += pitch3;
                 }
-                if (count4 > 0)
+                if (count3 > 0 && count4 > 0)
                 {
                     startPt.X += pitch3_4;
                     startPt.X -= width3 / 2 + width4 / 2;

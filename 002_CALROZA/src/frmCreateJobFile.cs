@@ -102,9 +102,9 @@ namespace CALROZA
 			return true;
 		}
 		/// <summary>
-		/// Shifts every component and fiducial after an origin change. The diff is old minus new. X
-		/// subtracts it, so moving the origin from 0 to 5 gives a diff of -5 and moves X by +5. Y
-		/// adds the diff, so the same change moves Y by -5.
+		/// Shifts every component and fiducial after an origin change. X subtracts the diff and Y
+		/// adds it, so the caller passes old minus new for X and new minus old for Y: moving either
+		/// origin from 0 to 5 moves the items by +5, as the placement formulas add the origin.
 		/// </summary>
 		private void ResetPosition(bool bAxis, float tmpDiff)
 		{
@@ -596,7 +596,7 @@ namespace CALROZA
 				if (Global.g_JobOriginY == txtValue)
 					return;
 
-				float diff = Global.g_JobOriginY - txtValue;
+				float diff = txtValue - Global.g_JobOriginY;
 				Global.g_JobOriginY = txtValue;
 				ResetPosition(false, diff);
 			}

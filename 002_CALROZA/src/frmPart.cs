@@ -350,7 +350,7 @@ namespace CALROZA
             // The handler is detached after the modal dialog returns, so the picker instance holds
             // no reference back to this form.
             frm.AddPart -= new frmPartList.AddPartEventHandler(frmPartList_AddPart);
-            frm.Close();
+            frm.Dispose();
         }
         /// <summary>
         /// Adds a part chosen in frmPartList. When the package lookup returns no rows, group and
@@ -499,7 +499,11 @@ namespace CALROZA
                     listViewLocPart.Items[i].SubItems[1].Text = "";
                     listViewLocPart.Items[i].SubItems[2].Text = "";
                     listViewLocPart.Items[i].SubItems[3].Text = "";
+                    Global.g_ArComponent[i].PkgGroup = "";
+                    Global.g_ArComponent[i].PkgSubGroup = "";
                     Global.g_ArComponent[i].leadData.Clear();
+                    Global.g_ArComponent[i].bgaData.Clear();
+                    Global.g_ArComponent[i].oddData.Clear();
                     // With PanelVertexPt set to null, the released location has no outline until a
                     // part is assigned again.
                     Global.g_ArComponent[i].PanelVertexPt = null;

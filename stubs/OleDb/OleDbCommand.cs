@@ -42,9 +42,6 @@ namespace System.Data.OleDb
 
     public class OleDbDataAdapter : IDisposable
     {
-        // Jet reads a bare GROUP in a select list as a column name; SQLite needs it quoted.
-        private static readonly Regex bareGroup = new Regex(@"(?<![\[`""\w])GROUP(?![\]`""\w])(?!\s+BY\b)", RegexOptions.IgnoreCase);
-
         public OleDbCommand SelectCommand { get; set; }
         public bool AcceptChangesDuringFill { get; set; } = true;
 
@@ -67,7 +64,7 @@ namespace System.Data.OleDb
                 return sheet.Rows.Count;
             }
 
-            using (SqliteCommand command = new SqliteCommand(bareGroup.Replace(SelectCommand.commandText, "[GROUP]"), connection.sqlite))
+            using (SqliteCommand command = new SqliteCommand(SelectCommand.commandText, connection.sqlite))
             using (SqliteDataAdapter adapter = new SqliteDataAdapter(command))
             {
                 foreach (object value in SelectCommand.Parameters.values)
