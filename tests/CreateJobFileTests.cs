@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CALROZA.Tests
 {
-    /// <summary>frmMain's start and 작업 파일 만들기 (jobs C1-C8), run from frmMain as a user runs them.</summary>
+    /// <summary>frmMain's start and 작업 파일 만들기, run from frmMain as a user runs them.</summary>
     public class CreateJobFileTests : IDisposable
     {
         readonly frmMain main;
@@ -79,7 +79,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C1_PcbSizeAndThicknessKeepTheirRanges()
+        public void PcbSizeAndThicknessKeepTheirRanges()
         {
             Board();
             Assert.Equal(100f, Global.g_PCBXSize);
@@ -100,7 +100,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C2_OriginShiftsComponentsAndFiducialsAndKeepsEachPackagesOutline()
+        public void OriginShiftsComponentsAndFiducialsAndKeepsEachPackagesOutline()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "0");
@@ -131,7 +131,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C3_FiducialsNeedThePcbFirstAndTurnOff()
+        public void FiducialsNeedThePcbFirstAndTurnOff()
         {
             TextBox fid = Box("txtFidX1");
             KeyPressEventArgs key = new KeyPressEventArgs('5');
@@ -160,7 +160,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C4_PartRowsAddMoveDeleteAndKeepLocationIdsUnique()
+        public void PartRowsAddMoveDeleteAndKeepLocationIdsUnique()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "90");
@@ -201,7 +201,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C5_PackageLookupFillsLeadBgaAndOddGeometry()
+        public void PackageLookupFillsLeadBgaAndOddGeometry()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "0");
@@ -236,7 +236,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C6_PackageEditorChangesTheRowsPackage()
+        public void PackageEditorChangesTheRowsPackage()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "0");
@@ -261,7 +261,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C7_OkChecksValuesRegistersPackagesAndSavesTheJobFile()
+        public void OkChecksValuesRegistersPackagesAndSavesTheJobFile()
         {
             Board();
             Type("txtFidX1", "10");
@@ -287,7 +287,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void C8_CancelAsksThenClosesAndClearsTheJob()
+        public void CancelAsksThenClosesAndClearsTheJob()
         {
             Board();
             Part(0, "IC_QFP44", "U1", "5", "20", "0");

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace CALROZA.Tests
 {
-    /// <summary>엑셀 편집 (jobs E1-E11) on workbooks made here, through the form's buttons.</summary>
+    /// <summary>엑셀 편집 on workbooks made here, through the form's buttons.</summary>
     public class ExcelEditTests : IDisposable
     {
         static readonly string[][] Bom = { new[] { "10K", "R1, R2", "SMD" }, new[] { "IC_QFP44", "U1", "DIP" } };
@@ -125,7 +125,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E1_OpenShowsEachSheetAsATabLastSheetFirst()
+        public void OpenShowsEachSheetAsATabLastSheetFirst()
         {
             ExcelEdit edit = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)), out List<string> shown);
 
@@ -150,7 +150,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E2_SwitchingTabsRefillsTheCombos()
+        public void SwitchingTabsRefillsTheCombos()
         {
             ExcelEdit edit = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)));
 
@@ -163,7 +163,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E3_SplitGivesOneRowPerReferenceWithTheCheckedNewName()
+        public void SplitGivesOneRowPerReferenceWithTheCheckedNewName()
         {
             ExcelEdit edit = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)));
 
@@ -179,7 +179,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E4_CoordinatesGoInSheetOrderBeforeASplitAndByLocationAfterIt()
+        public void CoordinatesGoInSheetOrderBeforeASplitAndByLocationAfterIt()
         {
             ExcelEdit before = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)));
             Assert.Equal(new[] { "Location ID를 추가하지 않았습니다. 계속하시겠습니까?", "추가 완료" }, AddPositions(before, 1, 2, 3, 4));
@@ -197,7 +197,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E4_ColumnChoicesMustDifferAndLocationIdsMustBeUnique()
+        public void ColumnChoicesMustDifferAndLocationIdsMustBeUnique()
         {
             ExcelEdit edit = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)));
             foreach (int[] choice in new[] { new[] { 1, 1, 3, 4, 0, 0 }, new[] { 1, 2, 3, 0, 0, 0 }, new[] { 1, 2, 3, 4, 2, 0 }, new[] { 1, 2, 3, 4, 0, 4 } })
@@ -212,7 +212,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E5_DeleteRemovesTheSelectedResultRows()
+        public void DeleteRemovesTheSelectedResultRows()
         {
             ExcelEdit edit = Splitted(Pos);
             edit.tabControl.SelectedIndex = 0;
@@ -223,7 +223,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E6_OnlyAllNullRowsAreEmptyOnTheResult()
+        public void OnlyAllNullRowsAreEmptyOnTheResult()
         {
             ExcelEdit edit = Splitted(Pos);
             edit.tabControl.SelectedIndex = 0;
@@ -235,7 +235,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E7_JoinPutsTheRightColumnAfterTheLeftOnSelectedRows()
+        public void JoinPutsTheRightColumnAfterTheLeftOnSelectedRows()
         {
             ExcelEdit edit = Open(Book(Sheet("BOM", Bom), Sheet("POS", Pos)));
             edit.tabControl.SelectedIndex = 2;
@@ -252,7 +252,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E8_ClearEmptiesTheResultAndStartsAtTheLeftAgain()
+        public void ClearEmptiesTheResultAndStartsAtTheLeftAgain()
         {
             ExcelEdit edit = Splitted(Pos);
             Priv.Click(edit, "btnClear_Click");
@@ -264,7 +264,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E9_SaveWritesAnXlsThatOpenReadsBack()
+        public void SaveWritesAnXlsThatOpenReadsBack()
         {
             ExcelEdit edit = Splitted(Pos);
             string path = Path.Combine(Fresh.Dir(), "result.xls");
@@ -282,7 +282,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E10_PassWritesBom123WithPartLocationAndCoordinates()
+        public void PassWritesBom123WithPartLocationAndCoordinates()
         {
             ExcelEdit edit = Splitted(Pos.Where(r => r[0] != "R9" && r[0] != "R2").ToArray());
             AddPositions(edit, 1, 2, 3, 4);
@@ -297,7 +297,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void E11_SendGivesEachLocationItsPartAndMountTypeInTheMainWindow()
+        public void SendGivesEachLocationItsPartAndMountTypeInTheMainWindow()
         {
             frmMain main = new frmMain();
             main.Show();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CALROZA.Tests
 {
-    /// <summary>파트 편집 (jobs P1-P7) opened from frmMain, with the part picker and the package editor.</summary>
+    /// <summary>파트 편집 opened from frmMain, with the part picker and the package editor.</summary>
     public class PartTests : IDisposable
     {
         readonly frmMain main = new frmMain();
@@ -54,7 +54,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P1_ListsThePartsAndTheLocations()
+        public void ListsThePartsAndTheLocations()
         {
             Global.g_ArComponent[1].Part = "R_0603";
             string[][] parts = null, locations = null;
@@ -69,7 +69,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P2_AddsAPartFromTheLibraryAndLeavesItOutOfThePickerAfterwards()
+        public void AddsAPartFromTheLibraryAndLeavesItOutOfThePickerAfterwards()
         {
             int listed = -1;
             InPart(part =>
@@ -96,7 +96,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P3_DeletesTheSelectedPart()
+        public void DeletesTheSelectedPart()
         {
             InPart(part =>
             {
@@ -110,7 +110,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P4_P5_RegistersThePartToEmptySelectedLocationsAndReleasesThem()
+        public void RegistersThePartToEmptySelectedLocationsAndReleasesThem()
         {
             Global.g_ArComponent[1].Part = "KEEP";
             string[] row = null;
@@ -141,7 +141,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P6_EditedPackageGoesToTheLibraryAndToItsLocations_CancelChangesNothing()
+        public void EditedPackageGoesToTheLibraryAndToItsLocations_CancelChangesNothing()
         {
             string[] row = null;
             Action<Form> editor = f =>
@@ -184,7 +184,7 @@ namespace CALROZA.Tests
         }
 
         [Fact]
-        public void P7_EscapeClosesTheForm()
+        public void EscapeClosesTheForm()
         {
             frmPart closed = null;
             InPart(part =>
