@@ -71,7 +71,7 @@ namespace CALROZA
         {
             string sql = "SELECT Code, PkgCode, PkgType From PART";
 
-            OpenDB(@"C:\Single\Component\SinglePart.mdb");
+            OpenDB(Global.g_PartPath);
 
             return GetDataTable(sql);
         }
@@ -79,7 +79,7 @@ namespace CALROZA
         {
             String sql = "SELECT PkgCode, PkgType From PART Where `CODE` = ?";
 
-            OpenDB(@"C:\Single\Component\SinglePart.mdb");
+            OpenDB(Global.g_PartPath);
 
             return GetDataTable(sql, part);
         }
@@ -101,7 +101,7 @@ namespace CALROZA
                 "] Where `CODE` = ?";
             }
 
-            OpenDB(@"C:\Single\Component\SinglePkg.mdb");
+            OpenDB(Global.g_PackagePath);
 
             return GetDataTable(sql, strCode);
         }
@@ -109,7 +109,7 @@ namespace CALROZA
         {
             String sql = "SELECT * From [PART] Where `Code` = ?";
 
-            OpenDB(@"C:\Single\Component\SinglePart.mdb");
+            OpenDB(Global.g_PartPath);
 
             return GetDataTable(sql, partName);
         }
@@ -117,7 +117,7 @@ namespace CALROZA
         {
             String sql = "SELECT TYPE From [GROUP] Where `GROUP` = ? AND `SUBGROUP` = ?";
 
-            OpenDB(@"C:\Single\Component\SinglePkg.mdb");
+            OpenDB(Global.g_PackagePath);
 
             return GetDataTable(sql, group, subGroup);
         }
@@ -128,7 +128,7 @@ namespace CALROZA
             sql = sql + "`PkgType` = ? ";
             sql = sql + " Where Code = ?";
 
-            OpenDB(@"C:\Single\Component\SinglePart.mdb");
+            OpenDB(Global.g_PartPath);
 
             // It is also used for non-query statements. Fill runs the command and returns an empty
             // table, and the result is discarded.
@@ -149,7 +149,7 @@ namespace CALROZA
             sql = sql + "'4mm',";
             sql = sql + "3)";
 
-            OpenDB(@"C:\Single\Component\SinglePart.mdb");
+            OpenDB(Global.g_PartPath);
 
             GetDataTable(sql, partName, package, type);
         }

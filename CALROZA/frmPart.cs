@@ -332,9 +332,8 @@ namespace CALROZA
 
         private void frmPart_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape. KeyPreview is set, so the form sees the key even when a list
-            // has focus.
-            if (e.KeyValue == 27)
+            // KeyPreview is set, so the form sees the key even when a list has focus.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
