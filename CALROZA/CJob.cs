@@ -301,7 +301,7 @@ namespace CALROZA
 
             sweepAngle = System.Convert.ToSingle(GetSweepAngle(sp, ep, cp2, radius, bDirection));
             // Bounding box side in pixels. Example: radius 50 and g_Ratio 0.2 give 20.
-            width = (float)(radius * 2 * g_Ratio);  //바운드 박스의 width, height
+            width = radius * 2 * g_Ratio;  //바운드 박스의 width, height
 
             if (float.IsNaN(startAngle) ||
                 float.IsInfinity(startAngle) ||
@@ -318,11 +318,11 @@ namespace CALROZA
             buffg.Graphics.DrawArc(
                 new Pen(
                      new SolidBrush(PadColor)), 
-                (float)(ep2.X * g_Ratio),
-                (float)(ep2.Y * g_Ratio),
+                ep2.X * g_Ratio,
+                ep2.Y * g_Ratio,
                 width, width, 
-                (float)startAngle, 
-                (float)sweepAngle);
+                startAngle, 
+                sweepAngle);
         }
 
         /// <summary>
@@ -1033,10 +1033,10 @@ namespace CALROZA
                             // flipped, and ends at the new point after the same conversion.
                             buffg.Graphics.DrawLine(new Pen(
                                    new SolidBrush(PadColor)),
-                                 (float)(posX * g_Ratio),
-                                 (float)(posY * g_Ratio),
-                                 (float)(((ac.p.X - xMin) * g_Ratio)),
-                                 (float)(((yMax - ac.p.Y) * g_Ratio)));
+                                 posX * g_Ratio,
+                                 posY * g_Ratio,
+                                 (ac.p.X - xMin) * g_Ratio,
+                                 (yMax - ac.p.Y) * g_Ratio);
 
                             // The pen position is stored relative to xMin and flipped against
                             // yMax, unscaled; G02 and G03 rely on this form.
@@ -1089,10 +1089,10 @@ namespace CALROZA
 
                                         buffg.Graphics.FillPie(
                                             new SolidBrush(PadColor),
-                                              (float)(width * g_Ratio),
-                                              (float)(height * g_Ratio),
-                                              (float)(apType.diameter * g_Ratio),
-                                              (float)(apType.diameter * g_Ratio), 0,
+                                              width * g_Ratio,
+                                              height * g_Ratio,
+                                              apType.diameter * g_Ratio,
+                                              apType.diameter * g_Ratio, 0,
                                               360);
 
                                         if (m_Mode.Equals("PAD"))
@@ -1100,7 +1100,7 @@ namespace CALROZA
                                             cPadInfo.rectF = GetPieRectangle(
                                                 width * g_Ratio,
                                                 height * g_Ratio,
-                                                (float)(apType.diameter * g_Ratio));
+                                                apType.diameter * g_Ratio);
                                             cPadInfo.rectCenterPos.X = cPadInfo.rectF.X + (cPadInfo.rectF.Width / 2);
                                             cPadInfo.rectCenterPos.Y = cPadInfo.rectF.Y + (cPadInfo.rectF.Height / 2);
                                             cPadInfo.gerberPos.X = ac.p.X;
@@ -1120,10 +1120,10 @@ namespace CALROZA
 
                                         buffg.Graphics.FillRectangle(
                                             new SolidBrush(PadColor),
-                                              (float)(width * g_Ratio),
-                                              (float)(height * g_Ratio),
-                                              (float)(apType.xSize * g_Ratio),
-                                              (float)(apType.ySize * g_Ratio));
+                                              width * g_Ratio,
+                                              height * g_Ratio,
+                                              apType.xSize * g_Ratio,
+                                              apType.ySize * g_Ratio);
 
                                         if (m_Mode.Equals("PAD"))
                                         {
@@ -1204,10 +1204,10 @@ namespace CALROZA
                                                 // Pie를 Draw 한다.
                                                 buffg.Graphics.FillPie(
                                                     new SolidBrush(PadColor),
-                                                      (float)(pos.X * g_Ratio),
-                                                      (float)(pos.Y * g_Ratio),
-                                                      (float)(pType.diameter * g_Ratio),
-                                                      (float)(pType.diameter * g_Ratio), 0,
+                                                      pos.X * g_Ratio,
+                                                      pos.Y * g_Ratio,
+                                                      pType.diameter * g_Ratio,
+                                                      pType.diameter * g_Ratio, 0,
                                                       360);
 
                                                 pnts[0].X = pos.X * g_Ratio;
