@@ -242,9 +242,8 @@ namespace CALROZA
 
         public void PadPoint(PointF[] padPt)
         {
-            // This array is replaced on the next line. gerberEachPadPt ends up as the caller's own
-            // array, not a copy, and its length is whatever the caller passed, not padCount.
-            gerberEachPadPt = new PointF[padCount];
+            // gerberEachPadPt becomes the caller's own array, not a copy, and its length is whatever
+            // the caller passed, not padCount.
             gerberEachPadPt = padPt;
         }
 

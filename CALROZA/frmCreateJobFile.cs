@@ -184,7 +184,6 @@ namespace CALROZA
 			string strPkgType = "LEAD";
 
 			DataTable tableData = new DataTable();
-			CDBControl dbControl = new CDBControl();
 
 			PartData partData = new PartData();
 			frmPart frmPart = new frmPart();
@@ -410,8 +409,6 @@ namespace CALROZA
 					return;
 				}
 
-				CCoordinate cood = Global.g_ArComponent[row];
-
 				Global.g_ArComponent[row].Angle = txtValue;
 			}
 
@@ -443,7 +440,6 @@ namespace CALROZA
 		private void dgvPart_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			int row = dgvPart.CurrentCell.RowIndex;
-			int col = dgvPart.CurrentCell.ColumnIndex;
 
 			// Compares KeyChar with the character value of Keys.Down. KeyDown separately handles
 			// the real arrow key.

@@ -836,7 +836,6 @@ namespace ExcelApplication
         private void btnPass_Click(object sender, EventArgs e)
         {
             string filePath = "bom123.txt";
-            string path = Application.StartupPath;
 
             FileStream FileStm = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
             // Encoding.Default is the system ANSI code page. The relative file name is resolved
