@@ -89,12 +89,12 @@ namespace CALROZA
         /// </summary>
         public Color RandomColor()
         {
-            Random color  = new Random();
+            Random random = new Random();
 
             // R G B Alpha (0 ~ 255 사이)
-            Red = color.Next(10, 230);
-            Blue = color.Next(10, 230);
-            Green = color.Next(10, 230);
+            Red = random.Next(10, 230);
+            Blue = random.Next(10, 230);
+            Green = random.Next(10, 230);
             // FromArgb takes alpha, red, green, blue, so Alpha must lie in 0..255 or it throws.
             PadColor = Color.FromArgb(Alpha, Red, Green, Blue);
 
@@ -201,18 +201,18 @@ namespace CALROZA
         {
             sp.X = (sp.X - cp.X);
             sp.Y = (sp.Y - cp.Y);
-            double num = (sp.X * radius);
+            double dot = (sp.X * radius);
             // A start point equal to the centre makes this zero, so the division below yields NaN;
             // DrawArcs checks for NaN before drawing.
-            double num2 = Math.Sqrt(Math.Pow(sp.X, 2) + Math.Pow(sp.Y, 2));
-            double num3 = Math.Sqrt(Math.Pow(radius, 2));
-            double num4 = Math.Acos(num / (num2 * num3));
-            num4 *= (180 / Math.PI);
+            double spLength = Math.Sqrt(Math.Pow(sp.X, 2) + Math.Pow(sp.Y, 2));
+            double radiusLength = Math.Sqrt(Math.Pow(radius, 2));
+            double angle = Math.Acos(dot / (spLength * radiusLength));
+            angle *= (180 / Math.PI);
             if ((sp.Y * radius) <= 0)
             {
-                num4 = 360 - num4;
+                angle = 360 - angle;
             }
-            return num4;
+            return angle;
         }
 
         /// <summary>
@@ -231,21 +231,21 @@ namespace CALROZA
             ep.X = (ep.X - cp.X);
             ep.Y = (ep.Y - cp.Y);
 
-            double num = ((sp.X) * (ep.X)) + ((sp.Y) * (ep.Y));
-            double num2 = Math.Sqrt(Math.Pow(sp.X, 2) + Math.Pow(sp.Y, 2));
-            double num3 = Math.Sqrt(Math.Pow(ep.X, 2) + Math.Pow(ep.Y, 2));
+            double dot = ((sp.X) * (ep.X)) + ((sp.Y) * (ep.Y));
+            double spLength = Math.Sqrt(Math.Pow(sp.X, 2) + Math.Pow(sp.Y, 2));
+            double epLength = Math.Sqrt(Math.Pow(ep.X, 2) + Math.Pow(ep.Y, 2));
             // Rounding can push the cosine just past 1 or -1, which makes Acos return NaN; the
             // caller drops the arc in that case.
-            double num4 = Math.Acos(num / (num2 * num3));
-            num4 *= (180 / Math.PI);
+            double angle = Math.Acos(dot / (spLength * epLength));
+            angle *= (180 / Math.PI);
             // Acos gives the short way round. The arc is drawn clockwise on screen, from sp for a
             // clockwise arc and from ep for a counter-clockwise one, so the long way is taken when
             // the short way from sp to ep turns the other way (the sign of the cross product).
             if ((sp.X * ep.Y - sp.Y * ep.X < 0) == bClock)
             {
-                num4 = 360 - num4;
+                angle = 360 - angle;
             }
-            return num4;
+            return angle;
         }
 
         /// <summary>
@@ -259,8 +259,8 @@ namespace CALROZA
         /// <param name="buffg"></param>
         private void DrawArcs(PointF sp, PointF ep, float I, float J, bool bDirection, ref BufferedGraphics buffg, ref CPadInfo cPadInfo, string gCode)
         {
-            PointF cp2 = new PointF(); //절대 중심(원래의)
-            PointF ep2 = new PointF();
+            PointF cp = new PointF(); //절대 중심(원래의)
+            PointF boxPt = new PointF();
             float radius = 0;
 
             float startAngle;
@@ -276,11 +276,11 @@ namespace CALROZA
 
             startAngle = 0;
 
-            cp2.X = sp.X + I;  //중심좌표 X
+            cp.X = sp.X + I;  //중심좌표 X
             // J is subtracted because Y was just flipped; adding it would put the centre on the
             // wrong side.
-            cp2.Y = sp.Y - J;  //중심좌표 Y
-            radius = GetCalcDist(sp, cp2);  //시작점에서 중심까지의 거리. (반지름)
+            cp.Y = sp.Y - J;  //중심좌표 Y
+            radius = GetCalcDist(sp, cp);  //시작점에서 중심까지의 거리. (반지름)
 
             if (radius <= 0 || float.IsNaN(radius) || float.IsInfinity(radius))
             {
@@ -289,17 +289,17 @@ namespace CALROZA
 
             // Top-left of the circle's square bounding box, which DrawArc needs in place of the
             // centre.
-            ep2.X = cp2.X - radius;  //바운드 박스 시작 X
-            ep2.Y = cp2.Y - radius;  //바운드 박스 시작 Y
+            boxPt.X = cp.X - radius;  //바운드 박스 시작 X
+            boxPt.Y = cp.Y - radius;  //바운드 박스 시작 Y
 
             // For the counter-clockwise case the arc is drawn from the end point, so the start
             // angle is taken from ep.
             if (bDirection == false)
-                startAngle = System.Convert.ToSingle(GetStartAngle(ep, cp2, radius));
+                startAngle = System.Convert.ToSingle(GetStartAngle(ep, cp, radius));
             else
-                startAngle = System.Convert.ToSingle(GetStartAngle(sp, cp2, radius));
+                startAngle = System.Convert.ToSingle(GetStartAngle(sp, cp, radius));
 
-            sweepAngle = System.Convert.ToSingle(GetSweepAngle(sp, ep, cp2, radius, bDirection));
+            sweepAngle = System.Convert.ToSingle(GetSweepAngle(sp, ep, cp, radius, bDirection));
             // Bounding box side in pixels. Example: radius 50 and g_Ratio 0.2 give 20.
             width = radius * 2 * g_Ratio;  //바운드 박스의 width, height
 
@@ -318,8 +318,8 @@ namespace CALROZA
             buffg.Graphics.DrawArc(
                 new Pen(
                      new SolidBrush(PadColor)), 
-                ep2.X * g_Ratio,
-                ep2.Y * g_Ratio,
+                boxPt.X * g_Ratio,
+                boxPt.Y * g_Ratio,
                 width, width, 
                 startAngle, 
                 sweepAngle);
@@ -882,7 +882,7 @@ namespace CALROZA
         {
             if (Visible == false) return;
 
-            bool bPolgon = false;                   // Polygon Draw Flag
+            bool bPolygon = false;                   // Polygon Draw Flag
             int count = 0;
 
             string Pad      = string.Empty;
@@ -926,12 +926,12 @@ namespace CALROZA
                 switch (ac.gcode)
                 {
                     case "G36":
-                        bPolgon=true;
+                        bPolygon=true;
                     break;
 
                     // G37 without an open G36 is ignored.
                     case "G37":
-                        if (!bPolgon)
+                        if (!bPolygon)
                         {
                             break;
                         }
@@ -979,7 +979,7 @@ namespace CALROZA
                         }
 
                         //                      Pad Clear
-                        bPolgon = false;
+                        bPolygon = false;
                         // Closing the polygon resets the point list so the next G36 starts fresh.
                         lstPoints.Clear();
                     break;
@@ -992,7 +992,7 @@ namespace CALROZA
                         // polygon vertex, as for D01.
                         posX = ac.p.X - xMin;
                         posY = yMax - ac.p.Y;
-                        if (bPolgon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
+                        if (bPolygon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
 
                         break;
 
@@ -1004,7 +1004,7 @@ namespace CALROZA
                         // polygon vertex, as for D01.
                         posX = ac.p.X - xMin;
                         posY = yMax - ac.p.Y;
-                        if (bPolgon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
+                        if (bPolygon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
 
                         break;
 
@@ -1045,7 +1045,7 @@ namespace CALROZA
 
                             // Inside a G36 block each D01 or D02 point is a polygon vertex in raw
                             // file coordinates.
-                            if (bPolgon)
+                            if (bPolygon)
                             {
                                 pnt = new PointF(ac.p.X, ac.p.Y);
                                 lstPoints.Add(pnt); // Polygon data
@@ -1057,7 +1057,7 @@ namespace CALROZA
                         case "D02":                        // Pad Off
                             posX = ac.p.X - xMin;
                             posY = yMax - ac.p.Y;
-                            if (bPolgon)
+                            if (bPolygon)
                             {
                                 pnt = new PointF(ac.p.X, ac.p.Y);
                                 lstPoints.Add(pnt); // Polygon data
