@@ -175,15 +175,15 @@ namespace CALROZA
         // Gerber 좌표계를 Panel 좌표계로 바꿔줍니다.
         public PointF[] RatioPoint(PointF[] pt)
         {
-            PointF[] tmpMiter = new PointF[pt.Length];
-            for (int i = 0; i < tmpMiter.Length; i++)
+            PointF[] tmpPts = new PointF[pt.Length];
+            for (int i = 0; i < tmpPts.Length; i++)
             {
-                tmpMiter[i].X = pt[i].X * Global.g_Ratio;
-                tmpMiter[i].Y = pt[i].Y * Global.g_Ratio;
+                tmpPts[i].X = pt[i].X * Global.g_Ratio;
+                tmpPts[i].Y = pt[i].Y * Global.g_Ratio;
             }
 
 
-            return tmpMiter;
+            return tmpPts;
         }
 
 
@@ -196,14 +196,14 @@ namespace CALROZA
         public PointF[] RotatePoint(PointF[] pt)
         {
             double dAngle = angle / 180d * Math.PI * -1;
-            PointF[] tmpMiter = new PointF[pt.Length];
+            PointF[] tmpPts = new PointF[pt.Length];
 
-            for (int i = 0; i < tmpMiter.Length; i++)
+            for (int i = 0; i < tmpPts.Length; i++)
             {
-                tmpMiter[i].X = Convert.ToSingle(Math.Cos(dAngle) * (pt[i].X - panelPt.X) - Math.Sin(dAngle) * (pt[i].Y - panelPt.Y)) + panelPt.X;
-                tmpMiter[i].Y = Convert.ToSingle(Math.Sin(dAngle) * (pt[i].X - panelPt.X) + Math.Cos(dAngle) * (pt[i].Y - panelPt.Y)) + panelPt.Y;
+                tmpPts[i].X = Convert.ToSingle(Math.Cos(dAngle) * (pt[i].X - panelPt.X) - Math.Sin(dAngle) * (pt[i].Y - panelPt.Y)) + panelPt.X;
+                tmpPts[i].Y = Convert.ToSingle(Math.Sin(dAngle) * (pt[i].X - panelPt.X) + Math.Cos(dAngle) * (pt[i].Y - panelPt.Y)) + panelPt.Y;
             }
-            return tmpMiter;
+            return tmpPts;
         }
 
         /// <summary>
@@ -221,13 +221,13 @@ namespace CALROZA
 
         public PointF[] OriginPoint(PointF[] pt)
         {
-            PointF[] tmpMiter = new PointF[pt.Length];
+            PointF[] tmpPts = new PointF[pt.Length];
             for (int i = 0; i < pt.Length; i++)
             {
-                tmpMiter[i].X = pt[i].X + Global.g_OriginX;
-                tmpMiter[i].Y = pt[i].Y - Global.g_OriginY;
+                tmpPts[i].X = pt[i].X + Global.g_OriginX;
+                tmpPts[i].Y = pt[i].Y - Global.g_OriginY;
             }
-            return tmpMiter;
+            return tmpPts;
         }
 
         /// <summary>
@@ -253,15 +253,15 @@ namespace CALROZA
         /// </summary>
         public void PadGerberRectF(RectangleF[] rectF)
         {
-            RectangleF[] tmpMiter = new RectangleF[rectF.Length];
+            RectangleF[] tmpRect = new RectangleF[rectF.Length];
             for (int i = 0; i < rectF.Length; i++)
             {
-                tmpMiter[i].X = rectF[i].X / Global.g_Ratio;
-                tmpMiter[i].Y = rectF[i].Y / Global.g_Ratio;
-                tmpMiter[i].Width = rectF[i].Width / Global.g_Ratio;
-                tmpMiter[i].Height = rectF[i].Height / Global.g_Ratio;
+                tmpRect[i].X = rectF[i].X / Global.g_Ratio;
+                tmpRect[i].Y = rectF[i].Y / Global.g_Ratio;
+                tmpRect[i].Width = rectF[i].Width / Global.g_Ratio;
+                tmpRect[i].Height = rectF[i].Height / Global.g_Ratio;
             }
-            gerberEachPadRectF = tmpMiter;
+            gerberEachPadRectF = tmpRect;
         }
 
         // 3.1
@@ -546,36 +546,36 @@ namespace CALROZA
             pt.Y = centerPt.Y - sizeY / 2 + (sizeY - (leftWidth + leftPitch * (leftCount - 1))) / 2;
             for (int i = 0; i < leftCount; i++)
             {
-                PointF[] tmpMiter = new PointF[4];
+                PointF[] tmpLead = new PointF[4];
                 PointF[] tmpFoot = new PointF[4];
 
                 #region
 
                 // Left leads stick out leftwards from the body edge at pt.X, running from
                 // pt.X-leftLength to pt.X.
-                tmpMiter[0].X = pt.X - leftLength;
-                tmpMiter[0].Y = pt.Y;
-                tmpMiter[1].X = pt.X;
-                tmpMiter[1].Y = pt.Y;
-                tmpMiter[2].X = pt.X;
-                tmpMiter[2].Y = pt.Y + leftWidth;
-                tmpMiter[3].X = pt.X - leftLength;
-                tmpMiter[3].Y = pt.Y + leftWidth;
+                tmpLead[0].X = pt.X - leftLength;
+                tmpLead[0].Y = pt.Y;
+                tmpLead[1].X = pt.X;
+                tmpLead[1].Y = pt.Y;
+                tmpLead[2].X = pt.X;
+                tmpLead[2].Y = pt.Y + leftWidth;
+                tmpLead[3].X = pt.X - leftLength;
+                tmpLead[3].Y = pt.Y + leftWidth;
 
                 if (leftFoot != 0)
                 {
                     // The left foot shares the outer end of the lead and reaches leftFoot inwards.
                     // Corners 0 and 3 are copies of the lead corners, so a lead and its foot
                     // always share that outer edge.
-                    tmpFoot[0] = tmpMiter[0];
+                    tmpFoot[0] = tmpLead[0];
                     tmpFoot[1].X = tmpFoot[0].X + leftFoot;
                     tmpFoot[1].Y = tmpFoot[0].Y;
                     tmpFoot[2].X = tmpFoot[0].X + leftFoot;
                     tmpFoot[2].Y = tmpFoot[0].Y + leftWidth;
-                    tmpFoot[3] = tmpMiter[3];
+                    tmpFoot[3] = tmpLead[3];
                     listFootData.Add(tmpFoot);
                 }
-                listLeadData.Add(tmpMiter);
+                listLeadData.Add(tmpLead);
                 #endregion
 
                 pt.Y += leftPitch;
@@ -587,34 +587,34 @@ namespace CALROZA
             pt.Y = centerPt.Y - sizeY / 2 + (sizeY - (rightWidth + rightPitch * (rightCount - 1))) / 2;
             for (int i = 0; i < rightCount; i++)
             {
-                PointF[] tmpMiter = new PointF[4];
+                PointF[] tmpLead = new PointF[4];
                 PointF[] tmpFoot = new PointF[4];
 
                 #region
 
-                tmpMiter[0].X = pt.X;
-                tmpMiter[0].Y = pt.Y;
-                tmpMiter[1].X = pt.X + rightLength;
-                tmpMiter[1].Y = pt.Y;
-                tmpMiter[2].X = pt.X + rightLength;
-                tmpMiter[2].Y = pt.Y + rightWidth;
-                tmpMiter[3].X = pt.X;
-                tmpMiter[3].Y = pt.Y + rightWidth;
+                tmpLead[0].X = pt.X;
+                tmpLead[0].Y = pt.Y;
+                tmpLead[1].X = pt.X + rightLength;
+                tmpLead[1].Y = pt.Y;
+                tmpLead[2].X = pt.X + rightLength;
+                tmpLead[2].Y = pt.Y + rightWidth;
+                tmpLead[3].X = pt.X;
+                tmpLead[3].Y = pt.Y + rightWidth;
 
                 if (rightFoot != 0)
                 {
-                    // The right foot is anchored at the outer right end (tmpMiter[1..2]) and
+                    // The right foot is anchored at the outer right end (tmpLead[1..2]) and
                     // reaches rightFoot back toward the body.
-                    tmpFoot[0].X = tmpMiter[1].X - rightFoot;
-                    tmpFoot[0].Y = tmpMiter[1].Y;
-                    tmpFoot[1] = tmpMiter[1];
-                    tmpFoot[2] = tmpMiter[2];
+                    tmpFoot[0].X = tmpLead[1].X - rightFoot;
+                    tmpFoot[0].Y = tmpLead[1].Y;
+                    tmpFoot[1] = tmpLead[1];
+                    tmpFoot[2] = tmpLead[2];
                     tmpFoot[3].X = tmpFoot[2].X - rightFoot;
                     tmpFoot[3].Y = tmpFoot[2].Y;
                     listFootData.Add(tmpFoot);
                 }
 
-                listLeadData.Add(tmpMiter);
+                listLeadData.Add(tmpLead);
 
                 #endregion
 
@@ -629,26 +629,26 @@ namespace CALROZA
             pt.Y = centerPt.Y - sizeY / 2;
             for (int i = 0; i < topCount; i++)
             {
-                PointF[] tmpMiter = new PointF[4];
+                PointF[] tmpLead = new PointF[4];
                 PointF[] tmpFoot = new PointF[4];
 
                 #region
 
-                tmpMiter[0].X = pt.X;
+                tmpLead[0].X = pt.X;
                 // Top leads extend toward smaller Y, above the body edge, and the foot runs from
                 // the outer end back toward larger Y.
-                tmpMiter[0].Y = pt.Y - topLength;
-                tmpMiter[1].X = pt.X + topWidth;
-                tmpMiter[1].Y = pt.Y - topLength;
-                tmpMiter[2].X = pt.X + topWidth;
-                tmpMiter[2].Y = pt.Y;
-                tmpMiter[3].X = pt.X;
-                tmpMiter[3].Y = pt.Y;
+                tmpLead[0].Y = pt.Y - topLength;
+                tmpLead[1].X = pt.X + topWidth;
+                tmpLead[1].Y = pt.Y - topLength;
+                tmpLead[2].X = pt.X + topWidth;
+                tmpLead[2].Y = pt.Y;
+                tmpLead[3].X = pt.X;
+                tmpLead[3].Y = pt.Y;
 
                 if (topFoot != 0)
                 {
-                    tmpFoot[0] = tmpMiter[0];
-                    tmpFoot[1] = tmpMiter[1];
+                    tmpFoot[0] = tmpLead[0];
+                    tmpFoot[1] = tmpLead[1];
                     tmpFoot[2].X = tmpFoot[1].X;
                     tmpFoot[2].Y = tmpFoot[1].Y + topFoot;
                     tmpFoot[3].X = tmpFoot[0].X;
@@ -656,7 +656,7 @@ namespace CALROZA
                     listFootData.Add(tmpFoot);
                 }
 
-                listLeadData.Add(tmpMiter);
+                listLeadData.Add(tmpLead);
 
                 #endregion
 
@@ -669,35 +669,35 @@ namespace CALROZA
             pt.Y = centerPt.Y + sizeY / 2;
             for (int i = 0; i < botCount; i++)
             {
-                PointF[] tmpMiter = new PointF[4];
+                PointF[] tmpLead = new PointF[4];
                 PointF[] tmpFoot = new PointF[4];
 
                 #region
 
-                tmpMiter[0].X = pt.X;
-                tmpMiter[0].Y = pt.Y;
-                tmpMiter[1].X = pt.X + botWidth;
-                tmpMiter[1].Y = pt.Y;
-                tmpMiter[2].X = pt.X + botWidth;
-                tmpMiter[2].Y = pt.Y + botLength;
-                tmpMiter[3].X = pt.X;
-                tmpMiter[3].Y = pt.Y + botLength;
+                tmpLead[0].X = pt.X;
+                tmpLead[0].Y = pt.Y;
+                tmpLead[1].X = pt.X + botWidth;
+                tmpLead[1].Y = pt.Y;
+                tmpLead[2].X = pt.X + botWidth;
+                tmpLead[2].Y = pt.Y + botLength;
+                tmpLead[3].X = pt.X;
+                tmpLead[3].Y = pt.Y + botLength;
 
                 if (botFoot != 0)
                 {
                     // The bottom foot covers the outer end of the lead, from pt.Y+botLength back
                     // by botFoot.
-                    tmpFoot[0].X = tmpMiter[3].X;
-                    tmpFoot[0].Y = tmpMiter[3].Y - botFoot;
-                    tmpFoot[1].X = tmpMiter[2].X;
-                    tmpFoot[1].Y = tmpMiter[2].Y - botFoot;
-                    tmpFoot[2] = tmpMiter[2];
-                    tmpFoot[3] = tmpMiter[3];
+                    tmpFoot[0].X = tmpLead[3].X;
+                    tmpFoot[0].Y = tmpLead[3].Y - botFoot;
+                    tmpFoot[1].X = tmpLead[2].X;
+                    tmpFoot[1].Y = tmpLead[2].Y - botFoot;
+                    tmpFoot[2] = tmpLead[2];
+                    tmpFoot[3] = tmpLead[3];
                     listFootData.Add(tmpFoot);
                 }
 
 
-                listLeadData.Add(tmpMiter);
+                listLeadData.Add(tmpLead);
                 #endregion
                 pt.X += botPitch;
             }

@@ -175,13 +175,13 @@ namespace CALROZA
                 // the body, the start moves back past the corner.
                 startPt.Y += (sizeY - distLead) / 2;
 
-                for (int flyCnt = 0; flyCnt < count1; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count1; leadCnt++)
                 {
                     GetLeftLead(startPt, width1, length1, foot1, leadType);
                     // After the last lead of a group, the cursor moves by the width instead of the
                     // pitch. That leaves it at the trailing edge, which is what the edge-based gap
                     // below expects.
-                    if (count1 - 1 == flyCnt)
+                    if (count1 - 1 == leadCnt)
                     {
                         startPt.Y += width1;
                         break;
@@ -195,10 +195,10 @@ namespace CALROZA
                     startPt.Y += pitch1_2;
                     startPt.Y -= width1 / 2 + width2 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count2; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count2; leadCnt++)
                 {
                     GetLeftLead(startPt, width2, length2, foot2, leadType);
-                    if (count2 - 1 == flyCnt)
+                    if (count2 - 1 == leadCnt)
                     {
                         startPt.Y += width2;
                         break;
@@ -210,10 +210,10 @@ namespace CALROZA
                     startPt.Y += pitch2_3;
                     startPt.Y -= width2 / 2 + width3 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count3; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count3; leadCnt++)
                 {
                     GetLeftLead(startPt, width3, length3, foot3, leadType);
-                    if (count3 - 1 == flyCnt)
+                    if (count3 - 1 == leadCnt)
                     {
                         startPt.Y += width3;
                         break;
@@ -225,10 +225,10 @@ namespace CALROZA
                     startPt.Y += pitch3_4;
                     startPt.Y -= width3 / 2 + width4 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count4; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count4; leadCnt++)
                 {
                     GetLeftLead(startPt, width4, length4, foot4, leadType);
-                    if (count4 - 1 == flyCnt)
+                    if (count4 - 1 == leadCnt)
                     {
                         startPt.Y += width4;
                         break;
@@ -313,10 +313,10 @@ namespace CALROZA
 
                 startPt.Y += (sizeY - distLead) / 2;
 
-                for (int flyCnt = 0; flyCnt < count1; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count1; leadCnt++)
                 {
                     GetRightLead(startPt, width1, length1, foot1, leadType);
-                    if (count1 - 1 == flyCnt)
+                    if (count1 - 1 == leadCnt)
                     {
                         startPt.Y += width1;
                         break;
@@ -328,10 +328,10 @@ namespace CALROZA
                     startPt.Y += pitch1_2;
                     startPt.Y -= width1 / 2 + width2 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count2; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count2; leadCnt++)
                 {
                     GetRightLead(startPt, width2, length2, foot2, leadType);
-                    if (count2 - 1 == flyCnt)
+                    if (count2 - 1 == leadCnt)
                     {
                         startPt.Y += width2;
                         break;
@@ -343,10 +343,10 @@ namespace CALROZA
                     startPt.Y += pitch2_3;
                     startPt.Y -= width2 / 2 + width3 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count3; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count3; leadCnt++)
                 {
                     GetRightLead(startPt, width3, length3, foot3, leadType);
-                    if (count3 - 1 == flyCnt)
+                    if (count3 - 1 == leadCnt)
                     {
                         startPt.Y += width3;
                         break;
@@ -358,10 +358,10 @@ namespace CALROZA
                     startPt.Y += pitch3_4;
                     startPt.Y -= width3 / 2 + width4 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count4; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count4; leadCnt++)
                 {
                     GetRightLead(startPt, width4, length4, foot4, leadType);
-                    if (count4 - 1 == flyCnt)
+                    if (count4 - 1 == leadCnt)
                     {
                         startPt.Y += width4;
                         break;
@@ -441,10 +441,10 @@ namespace CALROZA
 
                 startPt.X += (sizeX - distLead) / 2;
 
-                for (int flyCnt = 0; flyCnt < count1; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count1; leadCnt++)
                 {
                     GetTopLead(startPt, width1, length1, foot1, leadType);
-                    if (count1 - 1 == flyCnt)
+                    if (count1 - 1 == leadCnt)
                     {
                         startPt.X += width1;
                         break;
@@ -456,10 +456,10 @@ namespace CALROZA
                     startPt.X += pitch1_2;
                     startPt.X -= width1 / 2 + width2 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count2; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count2; leadCnt++)
                 {
                     GetTopLead(startPt, width2, length2, foot2, leadType);
-                    if (count2 - 1 == flyCnt)
+                    if (count2 - 1 == leadCnt)
                     {
                         startPt.X += width2;
                         break;
@@ -471,10 +471,10 @@ namespace CALROZA
                     startPt.X += pitch2_3;
                     startPt.X -= width2 / 2 + width3 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count3; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count3; leadCnt++)
                 {
                     GetTopLead(startPt, width3, length3, foot3, leadType);
-                    if (count3 - 1 == flyCnt)
+                    if (count3 - 1 == leadCnt)
                     {
                         startPt.X += width3;
                         break;
@@ -486,10 +486,10 @@ namespace CALROZA
                     startPt.X += pitch3_4;
                     startPt.X -= width3 / 2 + width4 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count4; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count4; leadCnt++)
                 {
                     GetTopLead(startPt, width4, length4, foot4, leadType);
-                    if (count4 - 1 == flyCnt)
+                    if (count4 - 1 == leadCnt)
                     {
                         startPt.X += width4;
                         break;
@@ -568,10 +568,10 @@ namespace CALROZA
 
                 startPt.X += (sizeX - distLead) / 2;
 
-                for (int flyCnt = 0; flyCnt < count1; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count1; leadCnt++)
                 {
                     GetBotLead(startPt, width1, length1, foot1, leadType);
-                    if (count1 - 1 == flyCnt)
+                    if (count1 - 1 == leadCnt)
                     {
                         startPt.X += width1;
                         break;
@@ -583,10 +583,10 @@ namespace CALROZA
                     startPt.X += pitch1_2;
                     startPt.X -= width1 / 2 + width2 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count2; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count2; leadCnt++)
                 {
                     GetBotLead(startPt, width2, length2, foot2, leadType);
-                    if (count2 - 1 == flyCnt)
+                    if (count2 - 1 == leadCnt)
                     {
                         startPt.X += width2;
                         break;
@@ -598,10 +598,10 @@ namespace CALROZA
                     startPt.X += pitch2_3;
                     startPt.X -= width2 / 2 + width3 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count3; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count3; leadCnt++)
                 {
                     GetBotLead(startPt, width3, length3, foot3, leadType);
-                    if (count3 - 1 == flyCnt)
+                    if (count3 - 1 == leadCnt)
                     {
                         startPt.X += width3;
                         break;
@@ -613,10 +613,10 @@ namespace CALROZA
                     startPt.X += pitch3_4;
                     startPt.X -= width3 / 2 + width4 / 2;
                 }
-                for (int flyCnt = 0; flyCnt < count4; flyCnt++)
+                for (int leadCnt = 0; leadCnt < count4; leadCnt++)
                 {
                     GetBotLead(startPt, width4, length4, foot4, leadType);
-                    if (count4 - 1 == flyCnt)
+                    if (count4 - 1 == leadCnt)
                     {
                         startPt.X += width4;
                         break;
