@@ -561,7 +561,7 @@ namespace CALROZA
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "작업 파일 만들기";
 			this.TopMost = true;
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAddPart_FormClosed);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmCreateJobFile_FormClosed);
 			((System.ComponentModel.ISupportInitialize)(this.dgvPart)).EndInit();
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();

@@ -91,11 +91,11 @@ namespace CALROZA
 
 		private bool CheckPackage()
 		{
-			int pkgColumnCnt = dgvPart.ColumnCount - 1;
+			int pkgColumnIndex = dgvPart.ColumnCount - 1;
 
 			for (int i = 0; i < dgvPart.RowCount; i++)
 			{
-				if (dgvPart.Rows[i].Cells[pkgColumnCnt].Value == null)
+				if (dgvPart.Rows[i].Cells[pkgColumnIndex].Value == null)
 					return false;
 			}
 
@@ -254,7 +254,7 @@ namespace CALROZA
 		#endregion
 
 		#region Event 처리 구간
-		private void frmAddPart_FormClosed(object sender, FormClosedEventArgs e)
+		private void frmCreateJobFile_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			AddPartClose();
 		}
@@ -360,8 +360,8 @@ namespace CALROZA
 			else if (col == 2 || col == 3)
 			{
 				float txtValue;
-				PointF panelPt = new PointF();
 				PointF gerberPt = new PointF();
+				PointF panelPt = new PointF();
 				RectangleF RectPt = new RectangleF();
 
 				if (float.TryParse(dgvPart.Rows[row].Cells[col].Value.ToString(), out txtValue) == false)
@@ -373,29 +373,29 @@ namespace CALROZA
 
 				// The typed value goes into GerberPt, and the computed rectangle goes into
 				// PanelWholePadRectF and PanelPoint.
-				panelPt = Global.g_ArComponent[row].GerberPt;
-				gerberPt = Global.g_ArComponent[row].PanelPt;
+				gerberPt = Global.g_ArComponent[row].GerberPt;
+				panelPt = Global.g_ArComponent[row].PanelPt;
 
 				if (col == 2)
-					panelPt.X = txtValue;
+					gerberPt.X = txtValue;
 				else
-					panelPt.Y = txtValue;
+					gerberPt.Y = txtValue;
 
 				// The X offset adds the board width and the origin, and Y is mirrored against the
 				// board height. With xMin 10, width 100, origin 0 and X 5, the result is 115. With
 				// yMin 10, height 80, origin 0 and Y 20, the result is 70.
-				gerberPt.X = Global.xMin + panelPt.X + Global.g_PCBXSize + Global.g_JobOriginX;
-				gerberPt.Y = Global.yMin + Global.g_PCBYSize - panelPt.Y + Global.g_JobOriginY;
+				panelPt.X = Global.xMin + gerberPt.X + Global.g_PCBXSize + Global.g_JobOriginX;
+				panelPt.Y = Global.yMin + Global.g_PCBYSize - gerberPt.Y + Global.g_JobOriginY;
 
 				// The 3x3 marker rectangle is centred on the point by stepping back half its size
 				// (1.5). For the example above it starts at 113.5, 68.5.
-				RectPt.X = Global.xMin + panelPt.X - 1.5f + Global.g_PCBXSize + Global.g_JobOriginX;
-				RectPt.Y = Global.yMin + Global.g_PCBYSize - panelPt.Y - 1.5f + Global.g_JobOriginY;
+				RectPt.X = Global.xMin + gerberPt.X - 1.5f + Global.g_PCBXSize + Global.g_JobOriginX;
+				RectPt.Y = Global.yMin + Global.g_PCBYSize - gerberPt.Y - 1.5f + Global.g_JobOriginY;
 				RectPt.Width = 3;
 				RectPt.Height = 3;
 
 				Global.g_ArComponent[row].PanelWholePadRectF = RectPt;
-				Global.g_ArComponent[row].GerberPt = panelPt;
+				Global.g_ArComponent[row].GerberPt = gerberPt;
 				Global.g_ArComponent[row].PanelPoint(RectPt);
 			}
 			else if (col == 4)
@@ -489,16 +489,16 @@ namespace CALROZA
 
 		private void txtBox_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			TextBox txtPCBHi = (TextBox)sender;
+			TextBox txtBox = (TextBox)sender;
 
 			// Fiducial coordinates are derived from the board size, so typing into them is refused
 			// until width and height exist.
-			if (txtPCBHi.Name.Equals("txtFidX1") || txtPCBHi.Name.Equals("txtFidY1") || txtPCBHi.Name.Equals("txtFidX2") || txtPCBHi.Name.Equals("txtFidY2"))
+			if (txtBox.Name.Equals("txtFidX1") || txtBox.Name.Equals("txtFidY1") || txtBox.Name.Equals("txtFidX2") || txtBox.Name.Equals("txtFidY2"))
 			{
 				if (txtPCBWidth.Text.Equals("") || txtPCBHeight.Text.Equals(""))
 				{
-					txtPCBHi.Clear();
-					txtPCBHi.Focus();
+					txtBox.Clear();
+					txtBox.Focus();
 
 					MessageBox.Show("PCB 데이터를 먼저 입력해야 합니다.");
 					e.Handled = true;
@@ -515,20 +515,20 @@ namespace CALROZA
 		{
 			float txtValue;
 
-			TextBox txtPCBHi = (TextBox)sender;
+			TextBox txtBox = (TextBox)sender;
 
-			if (txtPCBHi.Text.Equals(""))
+			if (txtBox.Text.Equals(""))
 				return;
 
-			if (float.TryParse(txtPCBHi.Text, out txtValue) == false)
+			if (float.TryParse(txtBox.Text, out txtValue) == false)
 			{
-				txtPCBHi.Clear();
-				txtPCBHi.Focus();
+				txtBox.Clear();
+				txtBox.Focus();
 				MessageBox.Show("적절하지 못한 입력값입니다");
 				return;
 			}
 
-			if (txtPCBHi.Name.Equals("txtPCBWidth"))
+			if (txtBox.Name.Equals("txtPCBWidth"))
 			{
 				// An unchanged value returns early, skipping GetRatio and the redraw.
 				if (Global.g_PCBXSize == txtValue)
@@ -537,8 +537,8 @@ namespace CALROZA
 				// Board width must be in (0, 300]. Height uses the same range below.
 				if (txtValue > 300 || txtValue <= 0)
 				{
-					txtPCBHi.Clear();
-					txtPCBHi.Focus();
+					txtBox.Clear();
+					txtBox.Focus();
 					MessageBox.Show("PCB 크기는 0보다 작거나 300보다 클 수 없습니다.");
 					return;
 				}
@@ -546,15 +546,15 @@ namespace CALROZA
 				Global.g_PCBXSize = txtValue;
 				GetRatio();
 			}
-			else if (txtPCBHi.Name.Equals("txtPCBHeight"))
+			else if (txtBox.Name.Equals("txtPCBHeight"))
 			{
 				if (Global.g_PCBYSize == txtValue)
 					return;
 
 				if (txtValue > 300 || txtValue <= 0)
 				{
-					txtPCBHi.Clear();
-					txtPCBHi.Focus();
+					txtBox.Clear();
+					txtBox.Focus();
 					MessageBox.Show("PCB 크기는 0보다 작거나 300보다 클 수 없습니다.");
 					return;
 				}
@@ -562,21 +562,21 @@ namespace CALROZA
 				Global.g_PCBYSize = txtValue;
 				GetRatio();
 			}
-			else if (txtPCBHi.Name.Equals("txtThickness"))
+			else if (txtBox.Name.Equals("txtThickness"))
 			{
 				// Thickness must be in (0, 2]. It has no unchanged check, so every valid edit
 				// redraws.
 				if (txtValue > 2 || txtValue <= 0)
 				{
-					txtPCBHi.Clear();
-					txtPCBHi.Focus();
+					txtBox.Clear();
+					txtBox.Focus();
 					MessageBox.Show("PCB 두께는 0보다 작거나 2보다 클 수 없습니다.");
 					return;
 				}
 
 				Global.g_PCBThickness = txtValue;
 			}
-			else if (txtPCBHi.Name.Equals("txtOriginX"))
+			else if (txtBox.Name.Equals("txtOriginX"))
 			{
 				if (Global.g_JobOriginX == txtValue)
 					return;
@@ -587,7 +587,7 @@ namespace CALROZA
 				Global.g_JobOriginX = txtValue;
 				ResetPosition(true, diff);
 			}
-			else if (txtPCBHi.Name.Equals("txtOriginY"))
+			else if (txtBox.Name.Equals("txtOriginY"))
 			{
 				if (Global.g_JobOriginY == txtValue)
 					return;
@@ -596,23 +596,23 @@ namespace CALROZA
 				Global.g_JobOriginY = txtValue;
 				ResetPosition(false, diff);
 			}
-			else if (txtPCBHi.Name.Equals("txtFidX1") || txtPCBHi.Name.Equals("txtFidY1") ||
-				txtPCBHi.Name.Equals("txtFidX2") || txtPCBHi.Name.Equals("txtFidY2"))
+			else if (txtBox.Name.Equals("txtFidX1") || txtBox.Name.Equals("txtFidY1") ||
+				txtBox.Name.Equals("txtFidX2") || txtBox.Name.Equals("txtFidY2"))
 			{
 				int index;
 				PointF gerberPt = new PointF();
-				RectangleF panelPt = new RectangleF();
+				RectangleF panelRect = new RectangleF();
 
 				// The fiducial number is the last character of the box name. For example,
 				// "txtFidY2" gives 2, which is list index 1.
-				index = Convert.ToInt32(txtPCBHi.Name.Substring(txtPCBHi.Name.Length - 1));
+				index = Convert.ToInt32(txtBox.Name.Substring(txtBox.Name.Length - 1));
 
 				gerberPt = Global.g_ArFiducial[index - 1].GerberPt;
 
 				// 1번 Fiducial 일 경우
 				if (index == 1)
 				{
-					if (txtPCBHi.Name.Equals("txtFidX1"))
+					if (txtBox.Name.Equals("txtFidX1"))
 					{
 						if (gerberPt.X == txtValue)
 							return;
@@ -630,7 +630,7 @@ namespace CALROZA
 				// 2번 Fiducial 일 경우
 				else if (index == 2)
 				{
-					if (txtPCBHi.Name.Equals("txtFidX2"))
+					if (txtBox.Name.Equals("txtFidX2"))
 					{
 						if (gerberPt.X == txtValue)
 							return;
@@ -646,12 +646,12 @@ namespace CALROZA
 					}
 				}
 
-				panelPt.X = Global.xMin + gerberPt.X - 1.5f + Global.g_PCBXSize + Global.g_JobOriginX;
-				panelPt.Y = Global.yMin + Global.g_PCBYSize - gerberPt.Y - 1.5f + Global.g_JobOriginY;
-				panelPt.Width = 3;
-				panelPt.Height = 3;
+				panelRect.X = Global.xMin + gerberPt.X - 1.5f + Global.g_PCBXSize + Global.g_JobOriginX;
+				panelRect.Y = Global.yMin + Global.g_PCBYSize - gerberPt.Y - 1.5f + Global.g_JobOriginY;
+				panelRect.Width = 3;
+				panelRect.Height = 3;
 
-				Global.g_ArFiducial[index - 1].PanelWholePadRectF = panelPt;
+				Global.g_ArFiducial[index - 1].PanelWholePadRectF = panelRect;
 				Global.g_ArFiducial[index - 1].GerberPt = gerberPt;
 			}
 			
