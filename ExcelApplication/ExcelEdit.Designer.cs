@@ -449,7 +449,7 @@ namespace ExcelApplication
             this.MaximizeBox = false;
             this.Name = "ExcelEdit";
             this.Text = "ExcelApplication";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.ExcelEdit_Load);
             this.tabControl.ResumeLayout(false);
             this.tabResult.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvResult)).EndInit();

@@ -43,7 +43,7 @@ namespace ExcelApplication
             this.InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void ExcelEdit_Load(object sender, EventArgs e)
         {
             dgvResult.DoubleBuffered(true);
         }
@@ -82,13 +82,13 @@ namespace ExcelApplication
 
             oleDBConn.Open();
 
-            string[] arrrExcelSheet = GetExcelSheet(oleDBConn);
+            string[] arrExcelSheet = GetExcelSheet(oleDBConn);
 
             // Sheets are added from the last schema row to the first, so tab 1 shows the last
             // sheet listed.
-            for (int i = arrrExcelSheet.Length - 1; i > -1; i--)
+            for (int i = arrExcelSheet.Length - 1; i > -1; i--)
             {
-                OleDbCommand oleDbCommand = new OleDbCommand("SELECT * FROM [" + arrrExcelSheet[i] + "]", oleDBConn);
+                OleDbCommand oleDbCommand = new OleDbCommand("SELECT * FROM [" + arrExcelSheet[i] + "]", oleDBConn);
                 OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(oleDbCommand);
                 oleDbDataAdapter.SelectCommand.CommandType = System.Data.CommandType.TableDirect;
                 oleDbDataAdapter.AcceptChangesDuringFill = false;
@@ -96,7 +96,7 @@ namespace ExcelApplication
                 DataTable dtResult = new DataTable();
                 oleDbDataAdapter.Fill(dtResult);
 
-                AddExcelSheet(tabIndex, arrrExcelSheet[i], dtResult);
+                AddExcelSheet(tabIndex, arrExcelSheet[i], dtResult);
                 tabIndex++;
                 dtResult.Dispose();
                 oleDbDataAdapter.Dispose();
