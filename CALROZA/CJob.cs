@@ -861,17 +861,16 @@ namespace CALROZA
         }
 
         /// <summary>
-        /// Places a square of side radius at (ptX, ptY); it is called with the diameter, so the box
-        /// covers the whole circle.
+        /// Places a square of side diameter at (ptX, ptY), so the box covers the whole circle.
         /// </summary>
-        private RectangleF GetPieRectangle(float ptX, float ptY, float radius)
+        private RectangleF GetPieRectangle(float ptX, float ptY, float diameter)
         {
             RectangleF rect = new RectangleF();
 
             rect.X = ptX;
             rect.Y = ptY;
-            rect.Width = radius;
-            rect.Height = radius;
+            rect.Width = diameter;
+            rect.Height = diameter;
             return rect;
         }
 
