@@ -984,21 +984,10 @@ namespace CALROZA
                     break;
 
                     case "G02":
-                        // Arc
-                        pnt = new PointF((posX + xMin), -(posY - yMax));
-                        DrawArcs(pnt, ac.p, ac.icode, ac.jcode, true, ref buffg, ref cPadInfo, ac.gcode);
-                        // The pen moves to the arc's end, and inside a G36 block the end is a
-                        // polygon vertex, as for D01.
-                        posX = ac.p.X - xMin;
-                        posY = yMax - ac.p.Y;
-                        if (bPolygon) lstPoints.Add(new PointF(ac.p.X, ac.p.Y));
-
-                        break;
-
                     case "G03":
-                        // Arc
+                        // Arc: G02 turns clockwise, G03 counter-clockwise.
                         pnt = new PointF((posX + xMin), -(posY - yMax));
-                        DrawArcs(pnt, ac.p, ac.icode, ac.jcode, false, ref buffg, ref cPadInfo, ac.gcode);
+                        DrawArcs(pnt, ac.p, ac.icode, ac.jcode, ac.gcode == "G02", ref buffg, ref cPadInfo, ac.gcode);
                         // The pen moves to the arc's end, and inside a G36 block the end is a
                         // polygon vertex, as for D01.
                         posX = ac.p.X - xMin;
